@@ -1,0 +1,50 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using MyLibrary.MyTreeView;
+
+sealed class ColumnResizeInteraction : TreeInteraction
+{
+	private Point startLocation;
+	private TreeColumn column;
+	private int startWidth;
+
+	public ColumnResizeInteraction(MyTreeViewAdv part, TreeColumn column, Point x1) : base(part)
+	{
+		this.column = column;
+		startLocation = x1;
+		startWidth = column.Width;
+	}
+
+	public override void OnKeyDown(KeyEventArgs args) {
+		args.Handled = true;
+		bool flag52 = !(args.KeyCode == Keys.Escape);
+		if (!flag52)
+		{
+			FinishResize();
+		}
+	}
+
+	public override void OnNodeMouseDown(TreeNodeAdvMouseEventArgs args) {
+	}
+
+	public override void OnNodeMouseUp(TreeNodeAdvMouseEventArgs args) {
+		FinishResize();
+	}
+
+	private void FinishResize() {
+		TreeView().cqj ();
+		TreeView().cqk ();
+		TreeView().cpz (column);
+	}
+
+	public override bool HandleMouseMove(MouseEventArgs e) {
+		int num = startWidth;
+		var vx_16 = e.Location;
+		num += vx_16.X - startLocation.X;
+		column.Width = Math.Max (10, num);
+		TreeView().cql ();
+		return true;
+	}
+
+}

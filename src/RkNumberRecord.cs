@@ -1,0 +1,52 @@
+using System;
+using Mylibrary.Excel;
+
+/// <summary>
+/// Cell record holding an RK value.
+/// </summary>
+sealed class RkNumberRecord : CellRecordBase
+{
+	/// <summary>
+	/// Create a new RkRecord.
+	/// </summary>
+	internal RkNumberRecord(byte[] raw, uint pos, ExcelBinaryReader owner) : base(raw, pos, owner)
+	{
+	}
+
+	/// <summary>
+	/// Get the rk value of the cell.
+	/// </summary>
+	public double ReadRkValue()
+	{
+		double val = DecodeRkValue (dqt(6));
+		return val;
+	}
+	/// <summary>
+	/// Convert the rk value to value.
+	/// </summary>
+	/// <param name="rk">RK value.</param>
+	/// <returns>Actual value.</returns>
+	public static double DecodeRkValue(uint rk)
+	{
+		double val,val120;
+		bool flag52 = !((rk & 2) == 2);
+		if (!flag52)
+		{
+			uint value1 = (rk >> 2);
+			int value2 = ((rk & 0x80000000) != 0) ? unchecked((int)0xC0000000) : 0;
+			val = (int)(value1 | value2);
+		}
+		else
+		{
+			val = NumberHelper.tg((long)(rk & 0xfffffffc) << 32);
+		}
+		flag52 = !((rk & 1) == 1);
+		if (!flag52)
+		{
+			val /= 100.0;
+		}
+		val120 = val;
+		return val120;
+	}
+
+}

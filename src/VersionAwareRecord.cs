@@ -1,0 +1,79 @@
+using Mylibrary.Excel;
+
+sealed class VersionAwareRecord : BiffRecordBase
+{
+	bool isBiff8 = true;
+
+	internal VersionAwareRecord(byte[] raw, uint pos, ExcelBinaryReader owner) : base(raw, pos, owner)
+	{
+	}
+	public bool IsBiff8()
+	{
+		bool val = isBiff8;
+		return val;
+	}
+	public void IsBiff8 (bool relative)
+	{
+		isBiff8 = relative;
+	}
+	/// <summary>
+	/// Get the row index.
+	/// </summary>
+	public uint ReadRowIndex()
+	{
+		uint val;
+		if (!isBiff8)
+		{
+			val = dqs (0);
+		}
+		else
+		{
+			val = dqt (0);
+		}
+		return val;
+	}
+	/// <summary>
+	/// Get the column index.
+	/// </summary>
+	public uint ReadColumnIndex()
+	{
+		uint val;
+		if (!isBiff8)
+		{
+			val = dqs (2);
+		}
+		else
+		{
+			val = dqt (4);
+		}
+		return val;
+	}
+	public ushort ReadFontIndex()
+	{
+		ushort val;
+		if (!isBiff8)
+		{
+			val = dqs (4);
+		}
+		else
+		{
+			val = dqs (8);
+		}
+		return val;
+	}
+
+	public ushort ReadFormatIndex()
+	{
+		ushort val;
+		if (!isBiff8)
+		{
+			val = dqs (6);
+		}
+		else
+		{
+			val = (ushort)((dqs (9) >> 8) + 1);
+		}
+		return val;
+	}
+
+}
