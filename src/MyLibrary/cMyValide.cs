@@ -176,10 +176,7 @@ namespace MyLibrary
             try
             {
                 if (stream == null || stream == String.Empty) { return false; }
-                // Any string that passes IsNumber holds digits only and so can never contain a
-                // comma, which means the comma test below never succeeds for input that reaches
-                // it.
-                if (!IsNumber(stream)) { return false; }
+                if (!IsNumber(stream.Replace(",", string.Empty))) { return false; }
                 if (stream.Contains(","))
                 {
                     return true;
@@ -460,22 +457,17 @@ namespace MyLibrary
 
                 string caractere = String.Empty;
                 string caracteres = "1234567890";
-
-                for (int e = 0; e < stream.Length; e++)
-                {
-                    caractere = stream.Substring(e, 1);
-                    // This loop returns false for any non-digit, so no separator character can
-                    // survive to the next loop.
-                    if (!caracteres.Contains(caractere)) { return false; }
-                }
-
                 string sigle = ",;°+-/_§. ";
 
                 for (int e = 0; e < stream.Length; e++)
                 {
-                    // caractere still holds the last character checked above, which is a digit, so
-                    // this test never matches and the method returns false.
-                    if (sigle.Contains(caractere)) { return true; }
+                    caractere = stream.Substring(e, 1);
+                    if (!caracteres.Contains(caractere) && !sigle.Contains(caractere)) { return false; }
+                }
+
+                for (int e = 0; e < stream.Length; e++)
+                {
+                    if (sigle.Contains(stream.Substring(e, 1))) { return true; }
                 }
 
                 return false;
