@@ -249,7 +249,11 @@ namespace MyLibrary
                 // movement, and the DataSet row index is left untouched.
                 if (dr != null)
                 {
-                    return dr.Read();
+                    if (dr.Read()) return true;
+                    // The exhausted reader is closed so the connection can run other commands.
+                    dr.Close();
+                    dr = null;
+                    return false;
                 }
                 n = ds.Tables[0].Rows.Count;
                 // This step advances through rows 0..n-1. When it passes the end, it resets to row
@@ -311,7 +315,7 @@ namespace MyLibrary
                 cmd.ExecuteNonQuery();
                 // A clone of the executed command is returned. On failure, null is returned and
                 // the message is in run.
-                cmdClone = cmd.Clone();
+                cmdClone = (DbCommand)cmd.Clone();
                 return cmdClone;
             }
             catch (Exception e)
@@ -455,7 +459,7 @@ namespace MyLibrary
                     {
                         if (sql != "") { sql = sql + ","; }
                         sql = sql + ch.champ;
-                        sql = sql + "= ?";
+                        sql = sql + (ch.Add ? "=" + ch.champ + "+ ?" : "= ?");
                         cmd.Parameters.AddWithValue(ch.champ, ch.value);
                         i++;
                     }

@@ -165,7 +165,7 @@ namespace MyLibrary
 				_dataSet = new DataSet();
 				// This adapter is a local variable, so the _dataAdapter field is left as it was;
 				// SQLUpdate(DataSet) uses the adapter stored by the overloads that take a DataSet.
-				FirebirdSql.Data.FirebirdClient.FbDataAdapter _dataAdapter = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, _dbConnection);
+				FirebirdSql.Data.FirebirdClient.FbDataAdapter _dataAdapter = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(NewCommand(sql));
 				_dataAdapter.Fill(_dataSet);
 				// Tables[0] throws when the statement returns no result set; the catch then
 				// reports failure and Nbligne stays at the 0 set above.
@@ -199,7 +199,7 @@ namespace MyLibrary
 				// SQLSelect(sql). This branch records the error but does not trace it.
 				if (connect)
 				{
-					FirebirdSql.Data.FirebirdClient.FbCommand myCommand = _dbConnection.CreateCommand();
+					FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty);
 					myCommand.CommandText = sql;
 					_dbDataReader = myCommand.ExecuteReader();
 					return true;
@@ -228,7 +228,7 @@ namespace MyLibrary
 			Nbligne = 0;
 			try
 			{
-				_dataAdapter = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, _dbConnection);
+				_dataAdapter = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(NewCommand(sql));
 				// The builder is attached to the adapter so that SQLUpdate(DataSet) can generate
 				// the insert, update and delete commands from this select.
 				FirebirdSql.Data.FirebirdClient.FbCommandBuilder _commandBuilder = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(_dataAdapter);
@@ -257,7 +257,7 @@ namespace MyLibrary
 			Nbligne = 0;
 			try
 			{
-				_dataAdapter = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, _dbConnection);
+				_dataAdapter = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(NewCommand(sql));
 				FirebirdSql.Data.FirebirdClient.FbCommandBuilder _commandBuilder = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(_dataAdapter);
 				_dataAdapter.Fill(ds, name);
 				// Rows are counted in the table named by name, which Fill creates or fills in ds.
@@ -381,7 +381,7 @@ namespace MyLibrary
 			_SQLError = string.Empty;
 			try
 			{
-				FirebirdSql.Data.FirebirdClient.FbCommand myCommand = _dbConnection.CreateCommand();
+				FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty);
 				myCommand.CommandText = sql;
 				myCommand.ExecuteNonQuery();
 				return true;
@@ -399,7 +399,7 @@ namespace MyLibrary
 			_SQLError = string.Empty;
 			try
 			{
-				FirebirdSql.Data.FirebirdClient.FbCommand myCommand = _dbConnection.CreateCommand();
+				FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty);
 				myCommand.CommandText = sql;
 				myCommand.ExecuteNonQuery();
 				// The command is returned after it has run, so callers can reuse it or read its
@@ -423,7 +423,7 @@ namespace MyLibrary
 			int i;
 			try
 			{
-				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = _dbConnection.CreateCommand())
+				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty))
 				{
 					i = 0;
 					s1 = "(";
@@ -470,7 +470,7 @@ namespace MyLibrary
 			try
 			{
 				_SQLError = string.Empty;
-				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = _dbConnection.CreateCommand())
+				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty))
 				{
 					cmd = myCommand;
 					i = 0;
@@ -487,7 +487,7 @@ namespace MyLibrary
 						// Named placeholders "@" + field name let SQLInsert(ref DbCommand, ...)
 						// set values again by name on this command.
 						s2 += "@" + c.champ; ;
-						myCommand.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@" + c.champ));
+						myCommand.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@" + c.champ, null));
 						i++;
 					}
 					s1 += ")";
@@ -501,7 +501,7 @@ namespace MyLibrary
 						myCommand.Parameters["@" + c.champ].Value = c.value;
 					}
 					myCommand.ExecuteNonQuery();
-					return myCommand;
+					return (DbCommand)((ICloneable)myCommand).Clone();
 				}
 			}
 			catch (Exception ex)
@@ -555,7 +555,7 @@ namespace MyLibrary
 			try
 			{
 				string s1;
-				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = _dbConnection.CreateCommand())
+				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty))
 				{
 					int i = 0;
 					s1 = string.Empty;
@@ -648,7 +648,7 @@ namespace MyLibrary
 			string s1 = string.Empty;
 			try
 			{
-				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = _dbConnection.CreateCommand())
+				using (FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty))
 				{
 					// An empty condition deletes every row of the table.
 					if (condition == string.Empty)
@@ -693,7 +693,7 @@ namespace MyLibrary
 			_SQLError = string.Empty;
 			try
 			{
-				FirebirdSql.Data.FirebirdClient.FbCommand cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, _dbConnection);
+				FirebirdSql.Data.FirebirdClient.FbCommand cmd = NewCommand(sql);
 				// Returns only the first column of the first row; other cells are dropped.
 				return cmd.ExecuteScalar();
 			}
@@ -720,8 +720,8 @@ namespace MyLibrary
 			DataTable dt = this._dbConnection.GetSchema("Tables", tableFilter);
 			foreach (DataRow dr in dt.Rows)
 			{
-				// Only rows reported as base tables are kept.
-				if (dr["TABLE_TYPE"].ToString() == "BASE TABLE")
+				// Only rows reported as user tables are kept.
+				if (dr["TABLE_TYPE"].ToString() == "TABLE")
 				{
 					LsTable.Add(string.Format("{0}", dr["TABLE_NAME"]));
 				}
@@ -746,7 +746,7 @@ namespace MyLibrary
 			foreach (DataRow dr in dt.Rows)
 			{
 				t.colonne = string.Format("{0}", dr["COLUMN_NAME"]);
-				t.type = string.Format("{0}", dr["DATA_TYPE"]);
+				t.type = string.Format("{0}", dr["COLUMN_DATA_TYPE"]);
 				// Only the listed DATA_TYPE codes are renamed; any other code is kept as its
 				// number text.
 				switch (t .type )
@@ -782,11 +782,21 @@ namespace MyLibrary
 		public override void SQLCommit()
 		{
 			_dbTransaction.Commit();
+			_dbTransaction = null;
 		}
 
 		public override void SQLRollBack()
 		{
 			_dbTransaction.Rollback();
+			_dbTransaction = null;
+		}
+
+		/// <summary>
+		/// commande sur la connexion, dans la transaction en cours s'il y en a une
+		/// </summary>
+		private FirebirdSql.Data.FirebirdClient.FbCommand NewCommand(string sql)
+		{
+			return new FirebirdSql.Data.FirebirdClient.FbCommand(sql, _dbConnection, _dbTransaction);
 		}
 
 		/// <summary>
