@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive MONO_IOMAP=all
 
-pkgs="mono-complete xvfb xauth mariadb-server firebird3.0-server"
+pkgs="mono-complete xvfb xauth mariadb-server firebird3.0-server unixodbc odbc-mariadb libsqliteodbc"
 missing=$(for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || echo "$p"; done)
 if [ -n "$missing" ]; then
   apt-get update -q
@@ -18,6 +18,16 @@ mysql -e "CREATE DATABASE IF NOT EXISTS ${MYSQL_DATABASE:=mylib_test};
   CREATE USER IF NOT EXISTS '${MYSQL_USER:=mylib}'@'%' IDENTIFIED BY '${MYSQL_PASSWORD:=mylib}';
   GRANT ALL ON \`$MYSQL_DATABASE\`.* TO '$MYSQL_USER'@'%';"
 export MYSQL_DATABASE MYSQL_USER MYSQL_PASSWORD
+
+# ODBC: a system DSN on the local MariaDB (the odbc-mariadb package registers its driver).
+grep -q '^\[mylib_mariadb\]' /etc/odbc.ini 2>/dev/null || cat >> /etc/odbc.ini <<INI
+[mylib_mariadb]
+Description=MyLibrary tests on the local MariaDB
+Driver=MariaDB Unicode
+Server=127.0.0.1
+Port=3306
+Database=$MYSQL_DATABASE
+INI
 
 # Firebird 3 (RemoteBindAddress = localhost in Debian's configuration); SYSDBA's password is the one
 # the package chose, kept in SYSDBA.password; the tests create their database file.

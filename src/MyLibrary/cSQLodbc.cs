@@ -46,8 +46,7 @@ namespace MyLibrary
 
             try
             {
-                connString = "Driver={Microsoft Access Driver (*.mdb)};" 
-                    + "DataBase=" + dsn + ";Uid=" + user + ";Pwd=" + password + ";";
+                connString = "DSN=" + dsn + ";Uid=" + user + ";Pwd=" + password + ";";
                 sqlodbc_conn = new OdbcConnection(connString);
                 sqlodbc_conn.Open();
                 return true;
@@ -69,8 +68,7 @@ namespace MyLibrary
 
             try
             {
-                connString = "Driver={Microsoft Access Driver (*.mdb)};"
-                   + "DataBase=" + dsn + ";Uid=" + user + ";Pwd=" + password + ";";
+                connString = "DSN=" + dsn + ";Uid=" + user + ";Pwd=" + password + ";";
 
                 return connString;
             }
@@ -174,7 +172,7 @@ namespace MyLibrary
                 // exécuter le select
                 ds = new DataSet();
 
-                OdbcDataAdapter myCommand = new OdbcDataAdapter(sql, sqlodbc_conn);
+                OdbcDataAdapter myCommand = new OdbcDataAdapter(NewCommand(sql));
                 myCommand.Fill(ds);
                 // Nbligne appartient à cSQL
                 Nbligne = ds.Tables[0].Rows.Count;
@@ -206,7 +204,7 @@ namespace MyLibrary
                 if (connect)
                 {
                     // exécuter le select
-                    OdbcCommand cmd = sqlodbc_conn.CreateCommand();
+                    OdbcCommand cmd = NewCommand(string.Empty);
 
                     cmd.CommandText = sql;
                     reader = cmd.ExecuteReader();
@@ -238,7 +236,7 @@ namespace MyLibrary
 
             try
             {
-                dataAdapter = new OdbcDataAdapter(sql, sqlodbc_conn);
+                dataAdapter = new OdbcDataAdapter(NewCommand(sql));
                 OdbcCommandBuilder cb = new OdbcCommandBuilder(dataAdapter);
 
                 dataAdapter.Fill(ds);
@@ -267,7 +265,7 @@ namespace MyLibrary
 
             try
             {
-                dataAdapter = new OdbcDataAdapter(sql, sqlodbc_conn);
+                dataAdapter = new OdbcDataAdapter(NewCommand(sql));
                 OdbcCommandBuilder cb = new OdbcCommandBuilder(dataAdapter);
                 dataAdapter.Fill(ds, name);
                 Nbligne = ds.Tables[name].Rows.Count;
@@ -380,7 +378,7 @@ namespace MyLibrary
 
             try
             {
-                OdbcCommand cmd = sqlodbc_conn.CreateCommand();
+                OdbcCommand cmd = NewCommand(string.Empty);
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 return true;
@@ -407,7 +405,7 @@ namespace MyLibrary
 
             try
             {
-                cmd1 = sqlodbc_conn.CreateCommand();  // DbCommand
+                cmd1 = NewCommand(string.Empty);  // DbCommand
                 cmd1.CommandText = sql;
                 cmd1.ExecuteNonQuery();
 
@@ -440,7 +438,7 @@ namespace MyLibrary
 
             try
             {
-                using (OdbcCommand cmd = sqlodbc_conn.CreateCommand())
+                using (OdbcCommand cmd = NewCommand(string.Empty))
                 {
                     int i = 0;
                     listChamps = "";
@@ -506,7 +504,7 @@ namespace MyLibrary
             {
                 ErreurSQL = "";
 
-                using (cmd = sqlodbc_conn.CreateCommand())
+                using (cmd = NewCommand(string.Empty))
                 {
                     int i = 0;
                     string listChamps = "";
@@ -520,7 +518,7 @@ namespace MyLibrary
                             listValues = listValues + ", ";
                         }
                         listChamps = listChamps + c.champ;
-                        listValues = listValues + "@" + c.champ;
+                        listValues = listValues + "?";
                         cmd.Parameters.Add(new OdbcParameter("@" + c.champ, null));
                         i = i + 1;
                     }
@@ -538,7 +536,7 @@ namespace MyLibrary
                     }
 
                     cmd.ExecuteNonQuery();
-                    return cmd;
+                    return (System.Data.Common.DbCommand)((ICloneable)cmd).Clone();
                 }
 
             }
@@ -596,7 +594,7 @@ namespace MyLibrary
 
             try
             {
-                using (OdbcCommand cmd = sqlodbc_conn.CreateCommand())
+                using (OdbcCommand cmd = NewCommand(string.Empty))
                 {
                     int i = 0;
                     string listvalues = "";
@@ -689,7 +687,7 @@ namespace MyLibrary
 
             try
             {
-                using (OdbcCommand cmd = sqlodbc_conn.CreateCommand())
+                using (OdbcCommand cmd = NewCommand(string.Empty))
                 {
                     if (condition == string.Empty)
                     {
@@ -734,7 +732,7 @@ namespace MyLibrary
             try
             {
                 // exécuter le select
-                OdbcCommand cmd = new OdbcCommand(sql, sqlodbc_conn);
+                OdbcCommand cmd = NewCommand(sql);
                 return cmd.ExecuteScalar();
             }
             catch (Exception ex)
@@ -821,12 +819,20 @@ namespace MyLibrary
         {
             // Finaliser une transaction au niveau connection
             dbTrans.Commit();        
+            dbTrans = null;
         }
 
         public override void SQLRollBack()
         {
             // rool back une transaction au niveau connection
             dbTrans.Rollback();
+            dbTrans = null;
+        }
+
+        private OdbcCommand NewCommand(string sql)
+        {
+            // commande sur la connexion, dans la transaction en cours s'il y en a une
+            return new OdbcCommand(sql, sqlodbc_conn, dbTrans);
         }
 
         public override string SQLErreur()

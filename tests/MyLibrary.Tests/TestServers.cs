@@ -20,6 +20,8 @@ namespace MyLibrary.Tests
         public static string MySqlConnectionString =>
             $"Server={MySqlHost};Port={MySqlPort};Database={MySqlDatabase};User={MySqlUser};Password={MySqlPassword}";
 
+        public static string OdbcDsn => Env("ODBC_DSN", "mylib_mariadb");
+
         public static string FbHost => Env("FB_HOST", "127.0.0.1");
         public static string FbUser => Env("FB_USER", "SYSDBA");
         public static string FbPassword => Env("FB_PASSWORD", DebianSysdbaPassword());
