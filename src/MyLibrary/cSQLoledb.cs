@@ -109,7 +109,7 @@ namespace MyLibrary
         {
             try
             {
-                string sConnect = "Provider=sqloledb;Data Source=" + serveur + ";Initial Catalog=" + database + ";Integrated Security=SSPI';";
+                string sConnect = "Provider=sqloledb;Data Source=" + serveur + ";Initial Catalog=" + database + ";Integrated Security=SSPI;";
                 
                 sqloledb_conn = new OleDbConnection(sConnect);
                 sqloledb_conn.Open();
@@ -126,7 +126,7 @@ namespace MyLibrary
         {
             try
             {
-                string sConnect = "Provider=sqloledb;Data Source=" + serveur + ";Initial Catalog=" + database + ";Integrated Security=SSPI';";
+                string sConnect = "Provider=sqloledb;Data Source=" + serveur + ";Initial Catalog=" + database + ";Integrated Security=SSPI;";
                 return sConnect;
 
                
@@ -572,7 +572,7 @@ namespace MyLibrary
 
                         stringChampsValues = stringChampsValues + "@" + champs.champ;
 
-                        cmd.Parameters.Add(new OleDbParameter("@" + champs.champ));
+                        cmd.Parameters.Add(new OleDbParameter("@" + champs.champ, null));
 
                         npar = npar + 1;
 
@@ -724,11 +724,11 @@ namespace MyLibrary
                         strspécification = strspécification + champs.champ;
                         if (champs.Add == true)
                         {
-                            strspécification = strspécification + "= " + champs.champ + "+";
+                            strspécification = strspécification + "= " + champs.champ + "+?";
                         }
                         else
                         {
-                            strspécification = strspécification + "=";
+                            strspécification = strspécification + "=?";
                         }
 
 

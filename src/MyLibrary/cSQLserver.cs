@@ -412,7 +412,7 @@ namespace MyLibrary
                         }
                         val = val + c.champ;
                         val2 = val2 + "@" + c.champ;
-                        cmd.Parameters.Add(new SqlParameter(c.champ, c.value));
+                        cmd.Parameters.Add(new SqlParameter("@" + c.champ, c.value));
                         i++;
                     }
                     val = val + ")";
@@ -496,21 +496,20 @@ namespace MyLibrary
                             val = val + " , ";
                             val2 = val2 + " , ";
                         }
-                        val = val + " " + c.champ + " =@" ;
+                        val = val + " " + c.champ + " =" ;
                         if (c.Add)
                         {
                             sql = new string[]
                             {
                                 val,
-                                " + @",
                                 c.champ,
-                                " where ",
+                                " + @",
                                 c.champ.Replace(' ', '_')
                             };
                             val = string.Concat(sql);
                         } else
                         {
-                                val = val + " where " + c.champ.Replace(' ', '_');
+                                val = val + "@" + c.champ.Replace(' ', '_');
                         }
 
 

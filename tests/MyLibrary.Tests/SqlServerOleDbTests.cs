@@ -1,0 +1,48 @@
+using System.Linq;
+using System.Windows.Forms;
+using MyLibrary;
+using Xunit;
+
+namespace MyLibrary.Tests
+{
+    // No SQL Server runs here and Mono has no OLE DB: no OleDbConnection is ever made.
+    public class SqlServerOleDbTests
+    {
+        [Fact]
+        public void SqlServerStringsAndRefusedConnection()
+        {
+            var db = new cSQLserver();
+            Assert.Equal("Data Source=s;Initial Catalog=d;Integrated Security = SSPI; Persist Security Info=False;Pooling=false;Connection Timeout=60",
+                db.SConnect_SqlServer("s", "d"));
+            Assert.Equal("Server=s;User ID=u;Password=p;Database=d;Connection Timeout=60;", db.SConnect_SqlServer("s", "d", "u", "p"));
+            Assert.False(db.Connect_SqlServer("127.0.0.1,1", "d", "u", "p"));
+            Assert.StartsWith("Connexion : Server=127.0.0.1,1;User ID=u;Database=d :", db.SQLErreur());
+        }
+
+        [Fact]
+        public void OleDbStrings()
+        {
+            var db = new cSQLoledb();
+            Assert.Equal("x", db.SConnect_oledb("x"));
+            Assert.Equal("Provider=Microsoft.JET.OLEDB.4.0;Data Source=f.mdb;Jet OLEDB:Database Password=p;User ID=u",
+                db.SConnect_oledbAccess("f.mdb", "u", "p"));
+            Assert.Equal("Provider=sqloledb;Data Source=s;Initial Catalog=d;Integrated Security=SSPI;", db.SConnect_oledbSQLserver("s", "d"));
+        }
+
+        [Fact]
+        public void DataLinkDialogEditsTheString()
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Data Link");
+                if (form == null) return;
+                timer.Stop();
+                form.Controls["connectionString"].Text += ";Data Source=b";
+                form.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            Assert.Equal("Provider=p;Data Source=b", new cSQLoledb().sqloledbWin("Provider=p"));
+        }
+    }
+}
