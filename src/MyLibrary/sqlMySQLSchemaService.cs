@@ -9,6 +9,7 @@ using MySql.Data.MySqlClient;
 using System.Data.Odbc;
 using System.Drawing.Design;
 using MyLibrary.DbModel;
+using MyLibrary.Services;
 
 namespace MyLibrary
 {
@@ -86,6 +87,7 @@ namespace MyLibrary
             }
             My.SQLClose();
             MySql.SQLClose();
+            result.ConnectionString = connection;
             return result;
         }
 
@@ -93,7 +95,7 @@ namespace MyLibrary
         private bool ParseNullable(string value)
         {
             bool empty;
-            if (value == "NO")
+            if (value == "YES")
             {
                 empty = true;
             }

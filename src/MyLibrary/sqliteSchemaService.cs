@@ -8,6 +8,7 @@ using System.Data.SQLite;
 using System.Data.Odbc;
 using System.Drawing.Design;
 using MyLibrary.DbModel;
+using MyLibrary.Services;
 
 namespace MyLibrary
 {
@@ -66,16 +67,16 @@ namespace MyLibrary
                             myConstraint.DeleteRule = string.Empty;
                             newTable.Constraints.Add(myConstraint);
                             DbModelType myType = new DbModelType(String.Format("{0}", columnRow["DATA_TYPE"]), 10);
-                            // The direct casts need IS_NULLABLE to be a bool and the value at
-                            // index 6 to be an int. A DBNull or any other type throws
-                            // InvalidCastException.
-                            DbModelColumn dbcolumn = new DbModelColumn { Name = String.Format("{0}", columnRow["COLUMN_NAME"]), Nullable = (bool)columnRow["IS_NULLABLE"], IsKey = (int)columnRow[6] == 0 ? true : false, DbType = myType };
+                            // The direct casts need IS_NULLABLE and PRIMARY_KEY to be bools. A DBNull
+                            // or any other type throws InvalidCastException.
+                            DbModelColumn dbcolumn = new DbModelColumn { Name = String.Format("{0}", columnRow["COLUMN_NAME"]), Nullable = (bool)columnRow["IS_NULLABLE"], IsKey = (bool)columnRow["PRIMARY_KEY"], DbType = myType };
                             newTable.Add(dbcolumn);
                         }
                     }
                 }
             }
             conn.Close();
+            modelInstance.ConnectionString = connection;
             return modelInstance;
         }
 

@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Data.Odbc;
 using System.Drawing.Design;
 using MyLibrary.DbModel;
+using MyLibrary.Services;
 
 namespace MyLibrary
 {
@@ -25,14 +26,14 @@ namespace MyLibrary
         public override DbModelInstance GetDbObjectModel(string connection)
         {
             _conn = connection;
-            OdbcDatabase Myodbc;
+            cSQLodbc Myodbc;
             System.Collections.Generic.Dictionary<string, DbModelType> myDbTypes = new Dictionary<string, DbModelType>();
 
             DbModelInstance result = new DbModelInstance();
             System.Data.Common.DbProviderFactory factory = DbProviderFactories.GetFactory(base.ProviderName);
             using (System.Data.Common.DbConnection connexionDb = factory.CreateConnection())
             {
-                Myodbc = new OdbcDatabase();
+                Myodbc = new cSQLodbc();
                 List<string> tables = new List<string>();
                 List<cSQL.MyTable> repo = new List<cSQL.MyTable>();
                 DbModelTable myTable;
@@ -87,6 +88,7 @@ namespace MyLibrary
                 Myodbc.SQLClose();
             }
 
+            result.ConnectionString = connection;
             return result;
         }
 
