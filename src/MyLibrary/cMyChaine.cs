@@ -5,6 +5,19 @@ namespace MyLibrary
     /// </summary>
     public static class cMyChaine
     {
+        /// <summary>The n-th field of s (from 1) between separators; "" when there is none.</summary>
+        public static string Extraitchaine(string s, int n, string separator)
+        {
+            string[] champs = (s ?? string.Empty).Split(new[] { separator }, System.StringSplitOptions.None);
+            return n >= 1 && n <= champs.Length ? champs[n - 1] : string.Empty;
+        }
+
+        /// <summary>The n-th field of a connection entry.</summary>
+        public static string Extraitchaine(string s, int n)
+        {
+            return Extraitchaine(s, n, cConstCommande.SEPARATEUR);
+        }
+
         /// <summary>The number written in s; 0 when s holds none.</summary>
         public static int ConvertInteger(string s)
         {

@@ -62,9 +62,10 @@ public class ConnexionManager
         string chaineCmd;
         cSQL Csql;
         var wDataService = string.Empty;
-        foreach (string chaine in connexions)
+        foreach (string entree in connexions)
         {
             var csql = new ConnexionSQL();
+            var chaine = EntreeDialogue(entree);
 
             //  Extraction Type Connexion = 1er element chaine
             //  --------------------------------------------
@@ -88,8 +89,8 @@ public class ConnexionManager
                     // Elements 3 and 4 are themselves compound, and only their second sub-element
                     // is passed on.
                     chaineCmd = Csql.SConnect_oledbAccess(cMyChaine.Extraitchaine(chaine, 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2));
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2, " =>"),
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2, " =>"));
 
                     break;
 
@@ -97,8 +98,8 @@ public class ConnexionManager
                     wDataService = DataSources.OleDbDataSource;
                     Csql = new cSQLodbc();
                     chaineCmd = Csql.SConnect_odbcAccess(cMyChaine.Extraitchaine(chaine, 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2));
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2, " =>"),
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2, " =>"));
 
                     break;
 
@@ -107,8 +108,8 @@ public class ConnexionManager
                     wDataService = DataSources.OleDbDataSource;
                     Csql = new cSQLodbc();
                     chaineCmd = Csql.SConnect_odbc(cMyChaine.Extraitchaine(chaine, 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2));
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2, " =>"),
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2, " =>"));
 
                     break;
 
@@ -154,8 +155,8 @@ public class ConnexionManager
                     wDataService = DataSources.OleDbDataSource;
                     Csql = new cSQLodbc();
                     chaineCmd = Csql.SConnect_odbc(cMyChaine.Extraitchaine(chaine, 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2),
-                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2));
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2, " =>"),
+                        cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2, " =>"));
                     break;
             }
 
@@ -171,6 +172,33 @@ public class ConnexionManager
         }
 
         return listeConnexionsSQL;
+    }
+
+    /// <summary>
+    ///     An entry written by FrmConnexion, with the kind that this manager gives the connector
+    ///     FrmConnexion tests it with, and its fields in this manager's order; other entries are
+    ///     returned as they are.
+    /// </summary>
+    private static string EntreeDialogue(string entree)
+    {
+        var champs = entree.Split(new[] { cConstCommande.SEPARATEUR }, StringSplitOptions.None);
+        switch (champs[0])
+        {
+            case "DSNODBCACCESSse": champs[0] = "SQLITE"; break;
+            case "DSNOLESQLOLEDB": champs[0] = "SQLOLEDB"; break;
+            case "DSNSQLSERVERuis": champs[0] = "SQLSERVER"; break;
+            case "DSNSQLSERVERuidpasswd": champs[0] = "SQLSERVERENCRYPTED"; break;
+            case "DSNODBC32": champs[0] = "ODBCMYSQL"; break;
+            case "DSNOLEMicrosoft.Jet.OLEDB.4.0": champs[0] = "ODBCACCESS"; break;
+            case "DSNODBCProvExp": champs[0] = "ACCESS"; break;
+            case "DSNMySQL":
+                // The dialog writes the server before the database.
+                champs[0] = "MYSQL";
+                (champs[1], champs[2]) = (champs[2], champs[1]);
+                break;
+        }
+
+        return string.Join(cConstCommande.SEPARATEUR, champs);
     }
 
     /// <summary>
@@ -344,29 +372,33 @@ public class ConnexionManager
 
             case "ACCESS":
                 connex.Csql.Connect_oledbAccess(cMyChaine.Extraitchaine(chaine, 2),
-                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2),
-                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2));
+                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2, " =>"),
+                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2, " =>"));
 
                 break;
 
             case "ODBCACCESS":
                 connex.Csql.Connect_odbcAccess(cMyChaine.Extraitchaine(chaine, 2),
-                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2),
-                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2));
+                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2, " =>"),
+                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2, " =>"));
 
                 break;
 
             case "ODBCSQLSERV":
             case "ODBCMYSQL":
                 connex.Csql.Connect_odbc(cMyChaine.Extraitchaine(chaine, 2),
-                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2),
-                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2));
+                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 3), 2, " =>"),
+                    cMyChaine.Extraitchaine(cMyChaine.Extraitchaine(chaine, 4), 2, " =>"));
 
                 break;
 
             case "SQLSERVER":
-            case "SQLSERVERENCRYPTED":
                 connex.Csql.Connect_SqlServer(cMyChaine.Extraitchaine(chaine, 2), cMyChaine.Extraitchaine(chaine, 3));
+                break;
+
+            case "SQLSERVERENCRYPTED":
+                connex.Csql.Connect_SqlServer(cMyChaine.Extraitchaine(chaine, 2), cMyChaine.Extraitchaine(chaine, 3),
+                    cMyChaine.Extraitchaine(chaine, 4), cMyChaine.Extraitchaine(chaine, 5));
                 break;
 
             case "SQLITE":
