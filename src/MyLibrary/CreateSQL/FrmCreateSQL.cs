@@ -1981,17 +1981,17 @@ namespace MyLibrary.CreateSQL
 
         private void updateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            tsmCreater_Click(reqManager.EpurerTableSqlServer(tvShema.SelectedNode.Name), "Update");
+            tsmCreater_Click(reqManager.EpurerTableSqlServer(tvShema.SelectedNode.Name), "UPDATE");
         }
 
         private void ajouterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            tsmCreater_Click(reqManager.EpurerTableSqlServer(tvShema.SelectedNode.Name), "Ajouter");
+            tsmCreater_Click(reqManager.EpurerTableSqlServer(tvShema.SelectedNode.Name), "INSERT");
         }
 
         private void supprimerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            tsmCreater_Click(reqManager.EpurerTableSqlServer(tvShema.SelectedNode.Name), "Supprimer");
+            tsmCreater_Click(reqManager.EpurerTableSqlServer(tvShema.SelectedNode.Name), "DELETE");
         }
 
         private void tscVariable_SelectedIndexChanged(object sender, EventArgs e)
@@ -2062,7 +2062,7 @@ namespace MyLibrary.CreateSQL
         {
             // Types are recorded only for Update queries. Any null Type cell throws here, unlike
             // EnregistrerVarType, which first checks for blanks.
-            if (reqManager.DetecterTypeRequete(reqManager.EpurerChaineCommentaire(txtQueryString.Text)) == "Update")
+            if (reqManager.DetecterTypeRequete(reqManager.EpurerChaineCommentaire(txtQueryString.Text)) == "UPDATE")
             {
                 VarType.Clear();
                 for (int i = 0; i < dgvSql.RowCount; i++)
