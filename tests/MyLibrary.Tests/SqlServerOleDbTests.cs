@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Windows.Forms;
 using MyLibrary;
 using Xunit;
 
@@ -29,19 +27,19 @@ namespace MyLibrary.Tests
             Assert.Equal("Provider=sqloledb;Data Source=s;Initial Catalog=d;Integrated Security=SSPI;", db.SConnect_oledbSQLserver("s", "d"));
         }
 
+    }
+
+    [Collection("UI")]
+    public class DataLinkTests
+    {
         [Fact]
         public void DataLinkDialogEditsTheString()
         {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Ui.Answer(form =>
             {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Data Link");
-                if (form == null) return;
-                timer.Stop();
                 form.Controls["connectionString"].Text += ";Data Source=b";
                 form.AcceptButton.PerformClick();
-            };
-            timer.Start();
+            });
             Assert.Equal("Provider=p;Data Source=b", new cSQLoledb().sqloledbWin("Provider=p"));
         }
     }

@@ -469,7 +469,7 @@ namespace MyLibrary.QuerySQL
         private void supprimerToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.treeViewConnexion.SelectedNode.Nodes.Clear();
-            this.treeViewConnexion.SelectedNode.Nodes.Remove(this.treeViewConnexion.SelectedNode);
+            this.treeViewConnexion.SelectedNode.Remove();
         }
         #endregion
 
@@ -485,7 +485,7 @@ namespace MyLibrary.QuerySQL
             {
                 ProcessStartInfo startInfo25 = new ProcessStartInfo();
                 startInfo25.FileName = "http://www.easysoft.com/products/data_access/odbc_bridge/index.html";
-                startInfo25.UseShellExecute = false;
+                startInfo25.UseShellExecute = true;
                 Process p = Process.Start(startInfo25);
                 p.WaitForExit();
                 if (p.HasExited)
@@ -619,7 +619,7 @@ namespace MyLibrary.QuerySQL
                         cSQLodbc cSQLodbc1;
                         cSQLodbc1 = new cSQLodbc();
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                        bRet = cSQLodbc1.Connect_odbc(tnc[0].Text, tnc[1].Text, tnc[2].Text);
+                        bRet = cSQLodbc1.Connect_odbc(tnc[0].Text, cMyChaine.Extraitchaine(tnc[1].Text, 2, " =>"), cMyChaine.Extraitchaine(tnc[2].Text, 2, " =>"));
                         if (bRet) { System.Windows.Forms.Cursor.Current = Cursors.Default; MessageBox.Show("Connexion Ok"); }
                         else { System.Windows.Forms.Cursor.Current = Cursors.Default; MessageBox.Show("Echec connexion"); }
                         break;
