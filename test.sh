@@ -36,4 +36,4 @@ INI
 export FB_USER=${FB_USER:-$ISC_USER} FB_PASSWORD=${FB_PASSWORD:-$ISC_PASSWORD}
 
 dotnet build tests/MyLibrary.Tests
-xvfb-run -a dotnet test tests/MyLibrary.Tests --no-build
+xvfb-run -a dotnet test tests/MyLibrary.Tests --no-build --blame-hang-timeout 10m

@@ -42,7 +42,7 @@ namespace MyLibrary.CreateSQL
 
 		private void ChargerTable1()
 		{
-			this.labelTable1.Text = global::du.wg(-1029302990) + this.nomTable1;
+			this.labelTable1.Text = global::ResourceStrings.wg(-1029302990) + this.nomTable1;
 			this.textBoxTable1.Text = this.ReqManag.CheckName(this.nomTable1);
 			foreach ( MyLibrary.DbModel.DbModelTable table in this.ConnexManager.Model.Tables)
 			{
@@ -63,7 +63,7 @@ namespace MyLibrary.CreateSQL
 
 		private void ChargerTable2()
 		{
-			this.labelTable2.Text = global::du.wg(-1029302990) + this.NewJointure.Table2;
+			this.labelTable2.Text = global::ResourceStrings.wg(-1029302990) + this.NewJointure.Table2;
 			this.comboChamp2.Items.Clear();
 			foreach (MyLibrary.DbModel.DbModelTable table in this.ConnexManager.Model.Tables)
 			{
@@ -96,7 +96,7 @@ namespace MyLibrary.CreateSQL
 			this.buttonOk.DialogResult = global::System.Windows.Forms.DialogResult.OK;
 			this.NewJointure.Table1 = this.ReqManag.CheckName(this.nomTable1);
 			this.ChargerTable1();
-			this.comboOperateur.Items.Add(global::du.wg(-1029297508));
+			this.comboOperateur.Items.Add(global::ResourceStrings.wg(-1029297508));
 			this.comboOperateur.SelectedIndex = 0;
 		}
 
@@ -156,14 +156,14 @@ namespace MyLibrary.CreateSQL
 			this.comboChamp1.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboChamp1.FormattingEnabled = true;
 			this.comboChamp1.Location = new global::System.Drawing.Point(15, 55);
-			this.comboChamp1.Name = global::du.wg(-1029303039);
+			this.comboChamp1.Name = global::ResourceStrings.wg(-1029303039);
 			this.comboChamp1.Size = new global::System.Drawing.Size(144, 21);
 			this.comboChamp1.TabIndex = 0;
 			this.comboChamp1.SelectedIndexChanged += new global::System.EventHandler(this.comboChamp1_SelectedIndexChanged);
 			this.comboTable2.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboTable2.FormattingEnabled = true;
 			this.comboTable2.Location = new global::System.Drawing.Point(225, 28);
-			this.comboTable2.Name = global::du.wg(-1029303024);
+			this.comboTable2.Name = global::ResourceStrings.wg(-1029303024);
 			this.comboTable2.Size = new global::System.Drawing.Size(144, 21);
 			this.comboTable2.TabIndex = 1;
 			this.comboTable2.SelectedIndexChanged += new global::System.EventHandler(this.comboTable2_SelectedIndexChanged);
@@ -171,46 +171,46 @@ namespace MyLibrary.CreateSQL
 			this.comboChamp2.Enabled = false;
 			this.comboChamp2.FormattingEnabled = true;
 			this.comboChamp2.Location = new global::System.Drawing.Point(225, 55);
-			this.comboChamp2.Name = global::du.wg(-1029303072);
+			this.comboChamp2.Name = global::ResourceStrings.wg(-1029303072);
 			this.comboChamp2.Size = new global::System.Drawing.Size(144, 21);
 			this.comboChamp2.TabIndex = 2;
 			this.comboChamp2.SelectedIndexChanged += new global::System.EventHandler(this.comboChamp2_SelectedIndexChanged);
 			this.comboOperateur.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboOperateur.FormattingEnabled = true;
 			this.comboOperateur.Location = new global::System.Drawing.Point(165, 55);
-			this.comboOperateur.Name = global::du.wg(-1029303053);
+			this.comboOperateur.Name = global::ResourceStrings.wg(-1029303053);
 			this.comboOperateur.Size = new global::System.Drawing.Size(54, 21);
 			this.comboOperateur.TabIndex = 3;
 			this.comboOperateur.SelectedIndexChanged += new global::System.EventHandler(this.comboOperateur_SelectedIndexChanged);
 			this.labelTable1.AutoSize = true;
 			this.labelTable1.Location = new global::System.Drawing.Point(12, 9);
-			this.labelTable1.Name = global::du.wg(-1029303103);
+			this.labelTable1.Name = global::ResourceStrings.wg(-1029303103);
 			this.labelTable1.Size = new global::System.Drawing.Size(34, 13);
 			this.labelTable1.TabIndex = 4;
-			this.labelTable1.Text = global::du.wg(-1029299432);
+			this.labelTable1.Text = global::ResourceStrings.wg(-1029299432);
 			this.labelTable2.AutoSize = true;
 			this.labelTable2.Location = new global::System.Drawing.Point(222, 9);
-			this.labelTable2.Name = global::du.wg(-1029303087);
+			this.labelTable2.Name = global::ResourceStrings.wg(-1029303087);
 			this.labelTable2.Size = new global::System.Drawing.Size(109, 13);
 			this.labelTable2.TabIndex = 5;
-			this.labelTable2.Text = global::du.wg(-1029303135);
+			this.labelTable2.Text = global::ResourceStrings.wg(-1029303135);
 			this.buttonOk.Location = new global::System.Drawing.Point(12, 97);
-			this.buttonOk.Name = global::du.wg(-1029303164);
+			this.buttonOk.Name = global::ResourceStrings.wg(-1029303164);
 			this.buttonOk.Size = new global::System.Drawing.Size(75, 23);
 			this.buttonOk.TabIndex = 6;
-			this.buttonOk.Text = global::du.wg(-1029292812);
+			this.buttonOk.Text = global::ResourceStrings.wg(-1029292812);
 			this.buttonOk.UseVisualStyleBackColor = true;
 			this.buttonOk.Click += new global::System.EventHandler(this.buttonOk_Click);
 			this.buttonAnnuler.DialogResult = global::System.Windows.Forms.DialogResult.Cancel;
 			this.buttonAnnuler.Location = new global::System.Drawing.Point(294, 97);
-			this.buttonAnnuler.Name = global::du.wg(-1029303144);
+			this.buttonAnnuler.Name = global::ResourceStrings.wg(-1029303144);
 			this.buttonAnnuler.Size = new global::System.Drawing.Size(75, 23);
 			this.buttonAnnuler.TabIndex = 7;
-			this.buttonAnnuler.Text = global::du.wg(-1029303192);
+			this.buttonAnnuler.Text = global::ResourceStrings.wg(-1029303192);
 			this.buttonAnnuler.UseVisualStyleBackColor = true;
 			this.buttonAnnuler.Click += new global::System.EventHandler(this.buttonAnnuler_Click);
 			this.textBoxTable1.Location = new global::System.Drawing.Point(15, 28);
-			this.textBoxTable1.Name = global::du.wg(-1029303170);
+			this.textBoxTable1.Name = global::ResourceStrings.wg(-1029303170);
 			this.textBoxTable1.ReadOnly = true;
 			this.textBoxTable1.Size = new global::System.Drawing.Size(144, 20);
 			this.textBoxTable1.TabIndex = 8;
@@ -230,11 +230,11 @@ namespace MyLibrary.CreateSQL
 			base.Controls.Add(this.comboChamp1);
 			base.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			base.MaximizeBox = false;
-			base.Name = global::du.wg(-1029303224);
+			base.Name = global::ResourceStrings.wg(-1029303224);
 			base.ShowInTaskbar = false;
 			base.SizeGripStyle = global::System.Windows.Forms.SizeGripStyle.Hide;
 			base.StartPosition = global::System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = global::du.wg(-1029303210);
+			this.Text = global::ResourceStrings.wg(-1029303210);
 			base.TopMost = true;
 			base.Load += new global::System.EventHandler(this.FrmDialJointure_Load);
 			base.ResumeLayout(false);

@@ -568,7 +568,7 @@ namespace MyLibrary.CreateSQL
                 listOfField.Rows.Insert(i + ind, newRow);
                 listOfField.Rows[i + ind].Cells["ToTreat"].Value = result;
                 listOfField.Rows[i + ind].Cells["genericField"].Value = true;
-                ((DataGridViewCheckBoxCell)listOfField.Rows[i + 1].Cells["cksee"]).ReadOnly = true;
+                ((DataGridViewCheckBoxCell)listOfField.Rows[i + ind].Cells["cksee"]).ReadOnly = true;
                 newSize = i + ind;
             }
             else
@@ -946,10 +946,10 @@ namespace MyLibrary.CreateSQL
         {
             try
             {
-                // The result is the string "true" on success, or otherwise an error text, which is
+                // The result is the success word on success, or otherwise an error text, which is
                 // shown to the user.
                 string Check = ConnexManager.GetSelectQueryResult(CurrentConnexion, tbSQLGlobalCommand.Text);
-                if (Check == "true")
+                if (Check == Erreur.No)
                     DataResultGrdVw.DataSource = ConnexManager.DS.Tables[0];
                 else
                     MessageBox.Show("Erreur sur la requte. Vrifiez que la requte soit syntaxiquement valide. Dtail de l'erreur :" + Check, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1106,15 +1106,15 @@ namespace MyLibrary.CreateSQL
         {
             if (e.ColumnIndex == listOfField.Columns["ActionBtn"].Index && e.RowIndex >= 0)
             {
-                // A null genericField is painted as a duplicate-able row. Only rows explicitly
-                // marked false show the minus icon.
+                // A copy (genericField true) shows the minus icon that removes it; an original
+                // row shows the icon that duplicates it.
                 if (listOfField["genericField", e.RowIndex].Value != null ? (bool)listOfField["genericField", e.RowIndex].Value : true)
                 {
-                    _image = Resources.copie;
+                    _image = Resources.moins;
                 }
                 else
                 {
-                    _image = Resources.moins;
+                    _image = Resources.copie;
                 }
                 //Paint the cell, with exception of the image part
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);

@@ -242,10 +242,10 @@ namespace MyLibrary.CreateSQL
         /// </summary>
         private void CreateGrid()
         {
-            #region Create the check box column for a DELETE request
+            #region Create the check box column
 
-            // DELETE uses a selection checkbox column, with a header checkbox drawn over it.
-            if (TypeRequete == "DELETE")
+            // Every kind uses a selection checkbox column, with a header checkbox drawn over it.
+            if (TypeRequete == "INSERT" || TypeRequete == "UPDATE" || TypeRequete == "DELETE")
             {
                 var c4 = new DataGridViewCheckBoxColumn();
                 c4.Name = "ColumnUse";
@@ -259,24 +259,6 @@ namespace MyLibrary.CreateSQL
 
             #endregion
 
-            #region Create the button column for an INSERT request
-
-            // INSERT uses a button column in the same ColumnUse slot. Its cells are painted as
-            // plus or minus icons to add or remove a filter row.
-            if (TypeRequete == "INSERT")
-            {
-                var c4 = new DataGridViewButtonColumn();
-                c4.Name = "ColumnUse";
-                c4.HeaderText = "";
-                c4.Width = 24;
-                c4.ToolTipText = "Select a filter for the column";
-                c4.DefaultCellStyle.BackColor = System.Drawing.SystemColors.ButtonFace;
-                c4.DefaultCellStyle.SelectionBackColor = System.Drawing.SystemColors.ButtonFace;
-                dataGridView1.Columns.Add(c4);
-            }
-
-            #endregion
-
             #region Add common columns for all request types
 
             dataGridView1.Columns.Add("Column", "Column Name");
@@ -286,9 +268,9 @@ namespace MyLibrary.CreateSQL
 
             #endregion
 
-            if (TypeRequete == "DELETE")
+            if (TypeRequete == "INSERT" || TypeRequete == "UPDATE" || TypeRequete == "DELETE")
             {
-                #region Add the status and value columns for a DELETE type request
+                #region Add the status and value columns
 
                 dataGridView1.Columns.Add("TypeNull", "Column Status");
                 dataGridView1.Columns["TypeNull"].Width = 100;
@@ -305,9 +287,9 @@ namespace MyLibrary.CreateSQL
                 #endregion
             }
 
-            if (TypeRequete == "INSERT")
+            if (TypeRequete == "UPDATE" || TypeRequete == "DELETE")
             {
-                #region Add 4 additional column set for an INSERT type request
+                #region Add 4 additional column set for the filters
 
                 var c2 = new DataGridViewComboBoxColumn();
                 c2.Name = "Operateur1";
@@ -345,13 +327,14 @@ namespace MyLibrary.CreateSQL
 
                 dataGridView1.Columns.Add("Valeur2", "Value 2");
                 dataGridView1.Columns["Valeur2"].Width = 80;
-                dataGridView1.Columns.Add("FieldAndValue", "");
-                // Hidden flag column: false for a column's original row, true for a copy added for
-                // an extra filter.
-                dataGridView1.Columns["FieldAndValue"].Visible = false;
 
                 #endregion
             }
+
+            dataGridView1.Columns.Add("FieldAndValue", "");
+            // Hidden flag column: false for a column's original row, true for a copy added for
+            // an extra filter.
+            dataGridView1.Columns["FieldAndValue"].Visible = false;
         }
 
         void AddInformationRow()
@@ -397,8 +380,7 @@ namespace MyLibrary.CreateSQL
 
                         // FieldAndValue false marks a row as the original row for its column.
                         // Copies added later carry true.
-                        if (TypeRequete == "UPDATE" || TypeRequete == "DELETE")
-                            this.dataGridView1.Rows[i].Cells["FieldAndValue"].Value = false;
+                        this.dataGridView1.Rows[i].Cells["FieldAndValue"].Value = false;
 
                         if (TypeRequete == "DELETE")
                         {
@@ -852,7 +834,7 @@ namespace MyLibrary.CreateSQL
                 dataGridView1.Rows[idxRowNo + insertDecal].Cells["FieldAndValue"].Value = true;
 
                 if(this.TypeRequete == "DELETE")
-                    ((DataGridViewCheckBoxCell)dataGridView1.Rows[idxRowNo + 1].Cells["ColumnUse"]).ReadOnly = true;
+                    ((DataGridViewCheckBoxCell)dataGridView1.Rows[idxRowNo + insertDecal].Cells["ColumnUse"]).ReadOnly = true;
 
                 // Returns the index of the new row so the caller can fill its value and operator
                 // cells.

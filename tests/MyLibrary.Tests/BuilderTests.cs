@@ -1,0 +1,124 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MyLibrary;
+using MyLibrary.CreateSQL;
+using Xunit;
+
+namespace MyLibrary.Tests
+{
+    [Collection("UI")]
+    public class BuilderTests
+    {
+        static (ConnexionManager, ConnexionSQL) Open()
+        {
+            string file = ConnexionManagerTests.SqliteFile();
+            var db = new cSQLite();
+            db.Connect_SQLite(file);
+            db.SQLExec("ALTER TABLE t ADD COLUMN qte INTEGER");
+            db.SQLExec("UPDATE t SET qte = id * 10");
+            db.SQLExec("INSERT INTO t VALUES (3, 'a', 30)");
+            db.SQLExec("CREATE TABLE u (uid INTEGER PRIMARY KEY, tid INTEGER)");
+            db.SQLClose();
+            var manager = new ConnexionManager();
+            var connexion = manager.TypeConnecter(new ArrayList { "SQLITE" + cConstCommande.SEPARATEUR + file })[0];
+            Assert.Equal("Ok", manager.ExecLoadDatabaseDetails(connexion));
+            return (manager, connexion);
+        }
+
+        static DataGridViewRow Row(DataGridView grid, string column, string name) =>
+            grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[column].Value == name);
+
+        [Fact]
+        public void SelectIsBuiltRunAndRebuilt()
+        {
+            var (manager, connexion) = Open();
+            using var form = new FrmReqSelect { ConnexManager = manager, CurrentConnexion = connexion, NomTable = "t" };
+            form.Show();
+            var grid = Ui.Get<DataGridView>(form, "listOfField");
+            Ui.Get<CheckBox>(form, "chkDistinct").Checked = true;
+            Row(grid, "ToTreat", "nom").Cells["cksee"].Value = true;
+            Row(grid, "ToTreat", "nom").Cells["NameAffect"].Value = true;
+            Row(grid, "ToTreat", "nom").Cells["isOrderBy"].Value = "DESC";
+            Row(grid, "ToTreat", "id").Cells["FunctionComboBox"].Value = "COUNT";
+            Row(grid, "ToTreat", "qte").Cells["OperatorComboBox"].Value = ">";
+            Row(grid, "ToTreat", "qte").Cells["NameField"].Value = "5";
+            var tabs = Ui.Get<TabControl>(form, "tabCtrlReqFormGenerator");
+            tabs.SelectedTab = tabs.TabPages["tabFenvoroSQL"];
+            const string sql = "SELECT DISTINCT COUNT(id) , nom FROM t WHERE (qte > '5') GROUP BY nom ORDER BY nom DESC";
+            Assert.Equal(sql, Ui.Get<MyRichTextCodeBox>(form, "tbSQLGlobalCommand").Text);
+
+            // "Exécuter la requête" fills the dialog's grid; OK hands the statement back
+            Ui.Call(form, "CreateCommandBtn_Click", form, EventArgs.Empty);
+            var result = (DataTable)Ui.Get<DataGridView>(form, "DataResultGrdVw").DataSource;
+            Assert.Equal(new object[] { 1L, "b", 2L, "a" }, result.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+            Ui.Call(form, "OkBtn_Click", form, EventArgs.Empty);
+            Assert.Equal(sql, form.Requete);
+
+            // the same statement rebuilds the dialog
+            using var again = new FrmReqSelect { ConnexManager = manager, CurrentConnexion = connexion, IsBuildingFromQuery = true, Requete = sql };
+            again.Show();
+            Ui.Call(again, "OkBtn_Click", again, EventArgs.Empty);
+            Assert.Equal(sql, again.Requete);
+
+            // a typed join goes through the join dialog
+            Ui.Answer(d =>
+            {
+                Ui.Get<ComboBox>(d, "comboTable2").SelectedItem = "u";
+                Ui.Get<ComboBox>(d, "comboChamp2").SelectedItem = "tid";
+                d.AcceptButton.PerformClick();
+            });
+            Ui.Call(again, "chgJoinBtn_Click", again, EventArgs.Empty);
+            Ui.Call(again, "OkBtn_Click", again, EventArgs.Empty);
+            Assert.Contains(" FROM t INNER JOIN u ON t.id ", again.Requete);
+            Assert.EndsWith(" u.tid ", again.Requete);
+        }
+
+        static string Build(ConnexionManager manager, string type, Action<DataGridView> fill, string requete = null)
+        {
+            using var form = new FrmReqInsUpDel { ConnexManager = manager, NomTable = "t", TypeRequete = type, Requete = requete, IsBuildingFromQuery = requete != null };
+            form.Show();
+            fill(Ui.Get<DataGridView>(form, "dataGridView1"));
+            Ui.Call(form, "btnOK_Click", form, EventArgs.Empty);
+            return form.Requete;
+        }
+
+        [Fact]
+        public void InsertUpdateDeleteAreBuiltRunAndRebuilt()
+        {
+            var (manager, connexion) = Open();
+            var cases = new (string Type, Action<DataGridView> Fill, string Sql)[]
+            {
+                ("INSERT", g =>
+                {
+                    foreach (var (c, v) in new[] { ("id", "4"), ("nom", "d") }) { Row(g, "Column", c).Cells["ColumnUse"].Value = true; Row(g, "Column", c).Cells["Valeur"].Value = v; }
+                }, "INSERT INTO t (id, nom) Values ('4', d)"),
+                ("UPDATE", g =>
+                {
+                    Row(g, "Column", "qte").Cells["ColumnUse"].Value = true;
+                    Row(g, "Column", "qte").Cells["Valeur"].Value = "7";
+                    Row(g, "Column", "id").Cells["Operateur1"].Value = ">=";
+                    Row(g, "Column", "id").Cells["Valeur1"].Value = "3";
+                }, "UPDATE t Set qte = '7' Where (id >= '3')"),
+                ("DELETE", g =>
+                {
+                    Row(g, "Column", "id").Cells["Operateur1"].Value = "=";
+                    Row(g, "Column", "id").Cells["Valeur1"].Value = "1";
+                }, "Delete From t Where (id = '1')"),
+            };
+            foreach (var c in cases)
+            {
+                Assert.Equal(c.Sql, Build(manager, c.Type, c.Fill));
+                Assert.Equal(c.Sql, Build(manager, c.Type, g => { }, c.Sql));
+            }
+            // the statements run ('d' is typed as the value, quotes included, for a text column)
+            Assert.Equal("Ok", manager.GetQueryResult(connexion, "INSERT INTO t (id, nom) Values ('4', 'd')"));
+            Assert.Equal("Ok", manager.GetQueryResult(connexion, cases[1].Sql));
+            Assert.Equal("Ok", manager.GetQueryResult(connexion, cases[2].Sql));
+            Assert.Equal("Ok", manager.GetSelectQueryResult(connexion, "SELECT id, qte FROM t ORDER BY id"));
+            Assert.Equal(new object[] { 2L, 20L, 3L, 7L, 4L, 7L }, manager.DS.Tables[0].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+        }
+    }
+}
