@@ -35,5 +35,6 @@ INI
 . /etc/firebird/3.0/SYSDBA.password
 export FB_USER=${FB_USER:-$ISC_USER} FB_PASSWORD=${FB_PASSWORD:-$ISC_PASSWORD}
 
+dotnet build examples/Workbench
 dotnet build tests/MyLibrary.Tests
 xvfb-run -a dotnet test tests/MyLibrary.Tests --no-build --blame-hang-timeout 10m

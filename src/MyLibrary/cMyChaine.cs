@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
 namespace MyLibrary
 {
     /// <summary>
@@ -16,6 +19,56 @@ namespace MyLibrary
         public static string Extraitchaine(string s, int n)
         {
             return Extraitchaine(s, n, cConstCommande.SEPARATEUR);
+        }
+
+        /// <summary>
+        /// In an INSERT statement, the place (start, end) of the value that belongs to the column
+        /// at the caret, or of the column that belongs to the value at the caret; false elsewhere.
+        /// </summary>
+        public static bool PositionChampsInsertSQL(string text, int caret, ref int start, ref int end)
+        {
+            var insert = Regex.Match(text, @"^\s*INSERT\s+INTO\s+[^(]*\(", RegexOptions.IgnoreCase);
+            if (!insert.Success) return false;
+            var colonnes = ElementsListe(text, insert.Index + insert.Length - 1, out int fin);
+            var values = Regex.Match(text.Substring(fin + 1), @"^\s*VALUES\s*\(", RegexOptions.IgnoreCase);
+            if (!values.Success) return false;
+            var valeurs = ElementsListe(text, fin + values.Length, out fin);
+            int i = colonnes.FindIndex(e => caret >= e[0] && caret <= e[1]);
+            var autre = valeurs;
+            if (i < 0)
+            {
+                i = valeurs.FindIndex(e => caret >= e[0] && caret <= e[1]);
+                autre = colonnes;
+            }
+            if (i < 0 || i >= autre.Count) return false;
+            start = autre[i][0];
+            end = autre[i][1];
+            return true;
+        }
+
+        /// <summary>The items (start, end) of the list opened at position open, and where it closes.</summary>
+        private static List<int[]> ElementsListe(string text, int open, out int close)
+        {
+            var elements = new List<int[]>();
+            int depth = 0, debut = open + 1;
+            char quote = '\0';
+            for (close = open + 1; close < text.Length; close++)
+            {
+                char c = text[close];
+                if (quote != '\0') { if (c == quote) quote = '\0'; continue; }
+                if (c == '\'' || c == '"' || c == '`') quote = c;
+                else if (c == '(') depth++;
+                else if (c == ')' && depth > 0) depth--;
+                else if (c == ',' || c == ')')
+                {
+                    string item = text.Substring(debut, close - debut);
+                    int gauche = debut + item.Length - item.TrimStart().Length;
+                    elements.Add(new[] { gauche, debut + item.TrimEnd().Length });
+                    debut = close + 1;
+                    if (c == ')') break;
+                }
+            }
+            return elements;
         }
 
         /// <summary>The number written in s; 0 when s holds none.</summary>

@@ -53,6 +53,8 @@ namespace MyLibrary.Tests
             Assert.True(db.SQLSelect($"SELECT nom FROM {t} ORDER BY id", true));
             Assert.True(db.SQLNext());
             Assert.Equal("z", db.SQLRead(0));
+            while (db.SQLNext()) { }
+            db.SQLExec($"DROP TABLE {t}");
         }
 
         [Fact]

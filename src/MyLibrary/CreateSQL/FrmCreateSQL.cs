@@ -1085,7 +1085,7 @@ namespace MyLibrary.CreateSQL
 
             foreach (DbModelColumn column in table.Columns)
             {
-                string sText = Utility.MakeSqlFriendly(column.Name);
+                string sText = reqManager.CheckName(column.Name);
                 TreeNode columnNode = new TreeNode(sText);
                 columnNode.Name = column.Name;
                 string sImageKey = GetColumnImageKey(column);
@@ -1156,10 +1156,9 @@ namespace MyLibrary.CreateSQL
         {
             string temp = column.ObjectType;
 
-            // A row-version column gets only the "_row_version" suffix. Otherwise "_key" and then
-            // "_go" may both be added, for example "column" + "_key" + "_go" gives
-            // "column_key_go". The key must match a name registered in FillImageList, or the node
-            // is drawn with no image.
+            // A row-version column gets the "_row_version" suffix. Otherwise a key gives "key", a
+            // foreign key "key_go" when it is also a key and "key_go_disabled" when not. The key
+            // must match a name registered in FillImageList, or the node is drawn with no image.
             if (column.IsRowVersion)
             {
                 temp += "_row_version";
@@ -1168,11 +1167,11 @@ namespace MyLibrary.CreateSQL
             {
                 if (column.IsKey)
                 {
-                    temp += "_key";
+                    temp = "key";
                 }
                 if (column.ForeignKeyReference != null)
                 {
-                    temp += "_go";
+                    temp = column.IsKey ? "key_go" : "key_go_disabled";
                 }
             }
             return temp;
@@ -1180,7 +1179,7 @@ namespace MyLibrary.CreateSQL
 
         private string GetColumnToolTipText(DbModelTable table, DbModelColumn column)
         {
-            string name = Utility.MakeSqlFriendly(column.Name);
+            string name = reqManager.CheckName(column.Name);
             string temp = table.FullName + "." + name;
 
             if (column.IsKey) temp += " PK";
@@ -1263,6 +1262,7 @@ namespace MyLibrary.CreateSQL
         {
             // ListeConnexions must already hold at least one connection, otherwise indexing at 0
             // fails.
+            Charger_ListeConn();
             currentConnexion = ListeConnexions[0];
             LoadDatabaseDetails();
             tsmExecuterReqBatch_Click();
@@ -1763,11 +1763,11 @@ namespace MyLibrary.CreateSQL
             TreeNode node = (TreeNode)e.Item;
             string sTexte = string.Empty;
             string sType = reqManager.DetecterTypeRequete(txtQueryString.Text);
-            // The root node has no parent and starts no drag.
-            if (node.Parent != null)
+            // Only tables, views and columns start a drag; the root and the folders do not.
+            if (node.Tag is DbModelTable || node.Tag is DbModelColumn)
             {
-                //Si le parent n'est pas le dossier des tables, il s'agit d'une colonne
-                if (node.Parent.Text != "table_multiple")
+                //Si le noeud n'est pas une table ou une vue, il s'agit d'une colonne
+                if (node.Tag is DbModelColumn)
                 {
                     if (sType == "Select")
                     {
