@@ -97,6 +97,19 @@ namespace MyLibrary.Tests
         }
 
         [Fact]
+        public void InsertFieldAtTheCaret()
+        {
+            const string sql = "INSERT INTO t (id, nom, note) VALUES (1, 'a, b', f(2, 3))";
+            int start = 0, end = 0;
+            Assert.True(MyLibrary.cMyChaine.PositionChampsInsertSQL(sql, sql.IndexOf("nom") + 1, ref start, ref end));
+            Assert.Equal("'a, b'", sql.Substring(start, end - start));
+            Assert.True(MyLibrary.cMyChaine.PositionChampsInsertSQL(sql, sql.IndexOf("f(2"), ref start, ref end));
+            Assert.Equal("note", sql.Substring(start, end - start));
+            Assert.False(MyLibrary.cMyChaine.PositionChampsInsertSQL(sql, 2, ref start, ref end));
+            Assert.False(MyLibrary.cMyChaine.PositionChampsInsertSQL("SELECT 1", 3, ref start, ref end));
+        }
+
+        [Fact]
         public void QueryFilesAreWrittenAndRead()
         {
             string file = TestServers.TempFile(".sql");
