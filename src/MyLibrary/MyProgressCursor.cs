@@ -201,7 +201,8 @@ namespace MyLibrary
 
                 Rectangle rect = new Rectangle(point, size), rect2 = new Rectangle(point2, size2);
 
-                double ratio = this.Value / this.Max;
+                // A host sets Max before it advances the cursor; until then the ring stays empty.
+                double ratio = this.Max > 0 ? this.Value / this.Max : 0;
                 // A ratio of 0.5 gives a 180 degree sweep and the text "50 %".
                 int angleProgression = (int)(ratio * 360);
 

@@ -25,9 +25,9 @@ namespace MyLibrary
         public void InitializeComponent()
         {
       
-            this.Name = global::StringProtector.Get(-1029281177);
+            this.Name = global::ResourceStrings.GetString(-1029281177);
             this.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.Renderer = new MyMenuRenderer();
+            this.Renderer = new global::MyMenuToolStrip.MyMenuRendere();
         }
 
     }
@@ -52,8 +52,8 @@ namespace MyLibrary
         /// </summary>
         public void InitializeComponent()
         {
-            this.Name  = global::StringProtector.Get(-1029281165);
-            this.Renderer = new MyMenuRenderer();
+            this.Name  = global::ResourceStrings.GetString(-1029281165);
+            this.Renderer = new global::MyMenuToolStrip.MyMenuRendere();
         }
 
     }
@@ -73,8 +73,8 @@ namespace MyLibrary
 
         public void InitializeComponent()
         {
-            this.Name = global::StringProtector.Get(-1029281187);
-          this.Renderer = new MyMenuRenderer();
+            this.Name = global::ResourceStrings.GetString(-1029281187);
+          this.Renderer = new global::MyMenuToolStrip.MyMenuRendere();
         }
 
     }

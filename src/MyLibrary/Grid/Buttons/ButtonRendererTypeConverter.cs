@@ -24,7 +24,7 @@ namespace MyLibrary.Grid.Buttons
                 string renderer = ((string)value);
                 // Only the first listed name maps to a renderer instance; any other string falls
                 // through to the base converter.
-                if (renderer.Equals(du.wg(-1029305995))) 
+                if (renderer.Equals(ResourceStrings.wg(-1029305995))) 
                     return new OfficeButtonRenderer();
             }
             return base.ConvertFrom(context, culture, value);
@@ -34,7 +34,7 @@ namespace MyLibrary.Grid.Buttons
             ITypeDescriptorContext context)
         {
             return new StandardValuesCollection(new string[] {
-                du.wg(-1029305995), du.wg(-1029306018) });
+                ResourceStrings.wg(-1029305995), ResourceStrings.wg(-1029306018) });
         }
 
         /// <summary>

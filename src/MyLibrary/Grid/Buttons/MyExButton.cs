@@ -338,7 +338,7 @@ namespace MyLibrary.Grid.Buttons
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.Name = du.wg(-1029306080);
+            this.Name = ResourceStrings.wg(-1029306080);
             this.Size = new System.Drawing.Size(100, 23);
             this.Renderer = new OfficeButtonRenderer();
             this.ResumeLayout(false);
@@ -695,7 +695,7 @@ namespace MyLibrary.Grid.Buttons
         {
             // Calls OnClick directly, so the Enabled check and split-area check in OnClick still
             // apply.
-            OnClick(new EventArgs());
+            OnClick(EventArgs.Empty);
         }
         #endregion
     }
