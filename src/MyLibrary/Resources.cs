@@ -7,13 +7,13 @@ namespace MyLibrary.CreateSQL
     /// </summary>
     internal static class Resources
     {
-        internal static Bitmap copie => new Bitmap(16, 16);
-        internal static Bitmap moins => new Bitmap(16, 16);
-        internal static Bitmap coche => new Bitmap(16, 16);
-        internal static Bitmap annuler => new Bitmap(16, 16);
-        internal static Bitmap modifier => new Bitmap(16, 16);
-        internal static Bitmap supprimer => new Bitmap(16, 16);
-        internal static Bitmap ajouter => new Bitmap(16, 16);
+        internal static readonly Bitmap copie = new Bitmap(16, 16);
+        internal static readonly Bitmap moins = new Bitmap(16, 16);
+        internal static readonly Bitmap coche = new Bitmap(16, 16);
+        internal static readonly Bitmap annuler = new Bitmap(16, 16);
+        internal static readonly Bitmap modifier = new Bitmap(16, 16);
+        internal static readonly Bitmap supprimer = new Bitmap(16, 16);
+        internal static readonly Bitmap ajouter = new Bitmap(16, 16);
     }
 }
 
@@ -24,7 +24,7 @@ namespace MyLibrary.Properties
     /// </summary>
     internal static class Resources
     {
-        internal static Bitmap PlusGreen => new Bitmap(16, 16);
-        internal static Bitmap MinusRed => new Bitmap(16, 16);
+        internal static readonly Bitmap PlusGreen = new Bitmap(16, 16);
+        internal static readonly Bitmap MinusRed = new Bitmap(16, 16);
     }
 }

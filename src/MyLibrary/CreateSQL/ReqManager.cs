@@ -63,7 +63,7 @@ public class ReqManager
     /// <summary>The table name of a schema-tree node, without its quotes and schema (dbo.T gives T).</summary>
     public string EpurerTableSqlServer(string name)
     {
-        var parts = SplitQualified(name);
+        var parts = SplitAt(name, @"\.");
         return Unquote(parts[parts.Count - 1]);
     }
 
@@ -165,7 +165,7 @@ public class ReqManager
         var tables = SplitList(FromTables(sql));
         var conditions = WhereTerms(sql).Where(t => t.Type == "WHERE" && JoinCondition.IsMatch(t.Text)).ToList();
         for (int i = 1; i < tables.Count && i - 1 < conditions.Count; i++)
-            joins.Add(Join(conditions[i - 1].Text, null));
+            joins.Add(Join(conditions[i - 1].Text));
 
         string from = Clause(sql, "FROM");
         var typed = Regex.Match(from, @"\s(?<kw>(?:NATURAL\s+)?(?:INNER|LEFT|RIGHT|FULL\s+OUTER|FULL)?\s*JOIN)\s+(?<t2>" + Identifier + @")(?:\s+ON\s+(?<on>.*))?$",
@@ -174,7 +174,7 @@ public class ReqManager
         {
             string keyword = Regex.Replace(typed.Groups["kw"].Value.ToUpperInvariant(), @"\s+", " ");
             string where = Clause(sql, "WHERE");
-            var join = typed.Groups["on"].Success ? Join(typed.Groups["on"].Value, null) : new JointureSQL { Table1 = tables[0], Table2 = typed.Groups["t2"].Value };
+            var join = typed.Groups["on"].Success ? Join(typed.Groups["on"].Value) : new JointureSQL { Table1 = tables[0], Table2 = typed.Groups["t2"].Value };
             string specific = null, plain = null;
             for (int i = 0; i < TypedJoins.GetLength(0); i++)
             {
@@ -432,11 +432,6 @@ public class ReqManager
         return parts;
     }
 
-    private static List<string> SplitQualified(string name)
-    {
-        return SplitAt(name, @"\.").ToList();
-    }
-
     private struct Term
     {
         public string Text;
@@ -461,13 +456,13 @@ public class ReqManager
         return terms;
     }
 
-    private static JointureSQL Join(string condition, string type)
+    private static JointureSQL Join(string condition)
     {
         var m = JoinCondition.Match(condition);
         return new JointureSQL
         {
             Table1 = m.Groups["t1"].Value, Champ1 = m.Groups["c1"].Value, Operateur = m.Groups["op"].Value,
-            Table2 = m.Groups["t2"].Value, Champ2 = m.Groups["c2"].Value, TypeJointure = type
+            Table2 = m.Groups["t2"].Value, Champ2 = m.Groups["c2"].Value
         };
     }
 
