@@ -167,6 +167,7 @@ namespace MyLibrary
 				// SQLUpdate(DataSet) uses the adapter stored by the overloads that take a DataSet.
 				FirebirdSql.Data.FirebirdClient.FbDataAdapter _dataAdapter = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(NewCommand(sql));
 				_dataAdapter.Fill(_dataSet);
+				_dataAdapter.SelectCommand.Dispose();
 				// Tables[0] throws when the statement returns no result set; the catch then
 				// reports failure and Nbligne stays at the 0 set above.
 				Nbligne = _dataSet.Tables[0].Rows.Count;
@@ -284,8 +285,7 @@ namespace MyLibrary
 			{
 				object _col = null;
 				// Once SQLSelect(sql, true) has stored a reader, this method and SQLNext read from
-				// it rather than the DataSet, since no method shown here sets the field back to
-				// null.
+				// it rather than the DataSet, until SQLNext passes its last row.
 				if (_dbDataReader != null)
 				{
 					// Reader path: col is a zero-based ordinal and any earlier result set in a
@@ -324,8 +324,11 @@ namespace MyLibrary
 				if (_dbDataReader != null)
 				{
 					// With a reader this must be called once before the first row can be read; it
-					// returns false when no rows remain.
-					return _dbDataReader.Read();
+					// returns false, and closes the exhausted reader, when no rows remain.
+					if (_dbDataReader.Read()) return true;
+					_dbDataReader.Close();
+					_dbDataReader = null;
+					return false;
 				}
 				else
 				{
@@ -384,6 +387,7 @@ namespace MyLibrary
 				FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty);
 				myCommand.CommandText = sql;
 				myCommand.ExecuteNonQuery();
+				myCommand.Dispose();
 				return true;
 			}
 			catch (Exception ex)
@@ -693,9 +697,9 @@ namespace MyLibrary
 			_SQLError = string.Empty;
 			try
 			{
-				FirebirdSql.Data.FirebirdClient.FbCommand cmd = NewCommand(sql);
-				// Returns only the first column of the first row; other cells are dropped.
-				return cmd.ExecuteScalar();
+				using (FirebirdSql.Data.FirebirdClient.FbCommand cmd = NewCommand(sql))
+					// Returns only the first column of the first row; other cells are dropped.
+					return cmd.ExecuteScalar();
 			}
 			catch (Exception ex)
 			{
@@ -747,8 +751,8 @@ namespace MyLibrary
 			{
 				t.colonne = string.Format("{0}", dr["COLUMN_NAME"]);
 				t.type = string.Format("{0}", dr["COLUMN_DATA_TYPE"]);
-				// Only the listed DATA_TYPE codes are renamed; any other code is kept as its
-				// number text.
+				// COLUMN_DATA_TYPE is the type's name (varchar, integer...), kept as it is: the
+				// numeric codes below never match it.
 				switch (t .type )
 				{
 					case "2":

@@ -415,7 +415,14 @@ namespace MyLibrary
             {
                 // With the reader path, Read() must be called before the first column read. The
                 // DataSet path is already on row 0 after SQLSelect.
-                if (reader != null) return reader.Read();
+                if (reader != null)
+                {
+                    if (reader.Read()) return true;
+                    // The exhausted reader is closed so later selects read their own rows.
+                    reader.Close();
+                    reader = null;
+                    return false;
+                }
                 maxligne = ds.Tables[0].Rows.Count;
                 // Moves forward while ligne is below the last index. With 3 rows, ligne goes 0 to
                 // 1 to 2; the next call returns false and resets ligne and Nbligne to 0.

@@ -123,8 +123,6 @@ namespace MyLibrary
 
         public override Boolean SQLClose()
         {
-            ErreurSQL = "";
-
             try
             {
                 this.sqlodbc_conn.Close();
@@ -329,7 +327,11 @@ namespace MyLibrary
             {
                 if (reader != null)
                 {
-                    return reader.Read();
+                    if (reader.Read()) return true;
+                    // The exhausted reader is closed so later selects read their own rows.
+                    reader.Close();
+                    reader = null;
+                    return false;
                 }
                 // exécuter le select
                 nb = ds.Tables[0].Rows.Count;

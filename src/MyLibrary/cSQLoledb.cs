@@ -180,7 +180,7 @@ namespace MyLibrary
             {
                 ds = new DataSet();
 
-                OleDbDataAdapter da = new OleDbDataAdapter(sql, sqloledb_conn);
+                OleDbDataAdapter da = new OleDbDataAdapter(NewCommand(sql));
                 da.Fill(ds, "table");
                 Nbligne = ds.Tables[0].Rows.Count;
                 ligne = 0;
@@ -209,7 +209,7 @@ namespace MyLibrary
             {
 
                 OleDbCommand cmd;
-                cmd = sqloledb_conn.CreateCommand();
+                cmd = NewCommand(string.Empty);
                 cmd.CommandText = sql;
                 cMyTrace.TraceDebug(sql);
                 reader = cmd.ExecuteReader();
@@ -235,7 +235,7 @@ namespace MyLibrary
             {
 
 
-                dataAdapter = new OleDbDataAdapter(sql, sqloledb_conn);
+                dataAdapter = new OleDbDataAdapter(NewCommand(sql));
                 OleDbCommandBuilder commandBuilder = new OleDbCommandBuilder(dataAdapter);
                 dataAdapter.Fill(ds);
                 Nbligne = ds.Tables[0].Rows.Count;
@@ -262,7 +262,7 @@ namespace MyLibrary
             {
 
 
-                dataAdapter = new OleDbDataAdapter(sql, sqloledb_conn);
+                dataAdapter = new OleDbDataAdapter(NewCommand(sql));
                 OleDbCommandBuilder commandBuilder = new OleDbCommandBuilder(dataAdapter);
                 dataAdapter.Fill(ds, name);
                 Nbligne = ds.Tables[name].Rows.Count;
@@ -394,7 +394,7 @@ namespace MyLibrary
 
 
 
-                cmd = new OleDbCommand(sql, sqloledb_conn);
+                cmd = NewCommand(sql);
 
 
 
@@ -427,7 +427,7 @@ namespace MyLibrary
 
 
 
-                cmd = new OleDbCommand(sql, sqloledb_conn);
+                cmd = NewCommand(sql);
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
 
@@ -457,7 +457,7 @@ namespace MyLibrary
             try
             {
                 OleDbCommand cmd;
-                cmd = sqloledb_conn.CreateCommand();
+                cmd = NewCommand(string.Empty);
                 try
                 {
                     string stringChamps;
@@ -547,7 +547,7 @@ namespace MyLibrary
 
 
                 OleDbCommand cmd;
-                cmd = sqloledb_conn.CreateCommand();
+                cmd = NewCommand(string.Empty);
                 try
                 {
                     string stringChamps;
@@ -570,7 +570,7 @@ namespace MyLibrary
                         }
                         stringChamps = stringChamps + champs.champ;
 
-                        stringChampsValues = stringChampsValues + "@" + champs.champ;
+                        stringChampsValues = stringChampsValues + "?";
 
                         cmd.Parameters.Add(new OleDbParameter("@" + champs.champ, null));
 
@@ -701,7 +701,7 @@ namespace MyLibrary
             {
                 OleDbCommand cmd;
 
-                cmd = sqloledb_conn.CreateCommand();
+                cmd = NewCommand(string.Empty);
                 using (cmd)
                 {
                     int npar;
@@ -801,7 +801,7 @@ namespace MyLibrary
             try
             {
                 OleDbCommand cmd;
-                using (cmd = sqloledb_conn.CreateCommand())
+                using (cmd = NewCommand(string.Empty))
                 {
 
 
@@ -847,7 +847,7 @@ namespace MyLibrary
             {
                 OleDbCommand cmd;
 
-                cmd = new OleDbCommand(sql, sqloledb_conn);
+                cmd = NewCommand(sql);
                 return cmd.ExecuteScalar();
 
 
@@ -996,11 +996,17 @@ namespace MyLibrary
         public override void SQLCommit()
         {
             dbTrans.Commit();
-
+            dbTrans = null;
         }
         public override void SQLRollBack()
         {
             dbTrans.Rollback();
+            dbTrans = null;
+        }
+        private OleDbCommand NewCommand(string sql)
+        {
+            // commande sur la connexion, dans la transaction en cours s'il y en a une
+            return new OleDbCommand(sql, sqloledb_conn, dbTrans);
         }
         public override string SQLErreur()
         {

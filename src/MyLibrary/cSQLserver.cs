@@ -136,7 +136,7 @@ namespace MyLibrary
             {
                 myDataset = new DataSet();
                 cMyTrace.TraceDebug(sql);
-                SqlDataAdapter adapter = new SqlDataAdapter(sql, myConnect);
+                SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(sql, myConnect, tran));
                 adapter.Fill(myDataset);
                 Nbligne = myDataset.Tables[0].Rows.Count;
                 ligne = 0;
@@ -187,7 +187,7 @@ namespace MyLibrary
             try
             {
                 cMyTrace.TraceDebug(sql);
-                mySqlDataAdapter = new SqlDataAdapter(sql, myConnect);
+                mySqlDataAdapter = new SqlDataAdapter(new SqlCommand(sql, myConnect, tran));
                 SqlCommandBuilder cmdb = new SqlCommandBuilder(mySqlDataAdapter);
                 mySqlDataAdapter.Fill(ds);
                 Nbligne = ds.Tables[0].Rows.Count;
@@ -206,7 +206,7 @@ namespace MyLibrary
             Nbligne = 0;
             try
             {
-                mySqlDataAdapter = new SqlDataAdapter(sql, myConnect);
+                mySqlDataAdapter = new SqlDataAdapter(new SqlCommand(sql, myConnect, tran));
                 SqlCommandBuilder cmdb = new SqlCommandBuilder(mySqlDataAdapter);
                 mySqlDataAdapter.Fill(ds, name);
                 Nbligne = ds.Tables[name].Rows.Count;
@@ -297,7 +297,7 @@ namespace MyLibrary
             sErreurLastFunc = string.Empty;
             try
             {
-                SqlCommand cmd = new SqlCommand(sql, myConnect);           
+                SqlCommand cmd = new SqlCommand(sql, myConnect, tran);           
                 cmd.ExecuteNonQuery();
                 return true;
             } catch (Exception ex)
@@ -314,7 +314,7 @@ namespace MyLibrary
             DbCommand r;
             try
             {
-                SqlCommand cmd = new SqlCommand(sql, myConnect);
+                SqlCommand cmd = new SqlCommand(sql, myConnect, tran);
                 cmd.CommandText = sql;
                cmd.ExecuteNonQuery();
                 r = cmd.Clone();
@@ -635,7 +635,7 @@ namespace MyLibrary
             object r;
             try
             {
-                SqlCommand cmd = new SqlCommand(sql, myConnect);
+                SqlCommand cmd = new SqlCommand(sql, myConnect, tran);
                 r = cmd.ExecuteScalar();
                 return r;
             } catch (Exception ex)

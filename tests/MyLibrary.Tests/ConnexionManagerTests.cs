@@ -106,6 +106,9 @@ namespace MyLibrary.Tests
                 Assert.Equal("Ok", manager.SubmitChangesToDb(list[1]));
                 Assert.Equal("Ok", manager.GetSelectQueryResult(list[0], $"SELECT nom FROM {table}"));
                 Assert.Equal("c", manager.DS.Tables[0].Rows[0][0]);
+                // the ODBC connector keeps its error past the close that comes before it is read
+                Assert.Contains("SELEC 1", manager.GetQueryResult(list[1], "SELEC 1"));
+                Assert.Contains("missing", manager.GetSelectQueryResult(list[1], "SELECT * FROM missing"));
             }
             finally
             {

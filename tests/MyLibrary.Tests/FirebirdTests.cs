@@ -55,6 +55,18 @@ namespace MyLibrary.Tests
             Assert.True(db.SQLSelect("SELECT NOM FROM T ORDER BY ID", true));
             Assert.True(db.SQLNext());
             Assert.Equal("z", db.SQLRead(0));
+            while (db.SQLNext()) { }
+            Assert.True(db.SQLSelect("SELECT ID FROM T ORDER BY ID DESC"));
+            Assert.Equal(3, db.SQLRead(1));
+        }
+
+        [Fact]
+        public void TableDropsAfterInsertReadAndSelect()
+        {
+            var db = Open(out _);
+            Assert.True(db.SQLSelect("SELECT NOM FROM T"));
+            Assert.Equal(3, db.SQLRead("SELECT MAX(ID) FROM T"));
+            Assert.True(db.SQLExec("DROP TABLE T"), db.SQLErreur());
         }
 
         [Fact]

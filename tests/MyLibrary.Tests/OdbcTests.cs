@@ -54,6 +54,8 @@ namespace MyLibrary.Tests
             Assert.True(db.SQLNext());
             Assert.Equal("z", db.SQLRead(0));
             while (db.SQLNext()) { }
+            Assert.True(db.SQLSelect($"SELECT id FROM {t} ORDER BY id DESC"));
+            Assert.Equal(3, db.SQLRead(1));
             db.SQLExec($"DROP TABLE {t}");
         }
 

@@ -55,6 +55,9 @@ namespace MyLibrary.Tests
             Assert.True(db.SQLNext());
             Assert.True(db.SQLNext());
             Assert.False(db.SQLNext());
+            // the finished reader no longer stands in for a later buffered select
+            Assert.True(db.SQLSelect("SELECT id FROM t ORDER BY id DESC"));
+            Assert.Equal(3L, db.SQLRead(1));
         }
 
         [Fact]

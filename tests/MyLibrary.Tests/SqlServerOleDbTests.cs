@@ -41,6 +41,18 @@ namespace MyLibrary.Tests
                 form.AcceptButton.PerformClick();
             });
             Assert.Equal("Provider=p;Data Source=b", new cSQLoledb().sqloledbWin("Provider=p"));
+
+            // the workbench's own entry, when no connection is handed in, is an OLE DB one on the typed string
+            Ui.Answer(form =>
+            {
+                form.Controls["connectionString"].Text = "Provider=sqloledb;Data Source=s";
+                form.AcceptButton.PerformClick();
+            });
+            var manager = new MyLibrary.CreateSQL.ConnexionManager();
+            var connex = manager.TypeConnecter(new System.Collections.ArrayList { manager.MonoConnect() })[0];
+            Assert.Equal("SQLOLEDB", connex.Type);
+            Assert.IsType<cSQLoledb>(connex.Csql);
+            Assert.Equal("Provider=sqloledb;Data Source=s", connex.ConnectionString);
         }
     }
 }

@@ -416,9 +416,9 @@ public class ConnexionManager
     }
 
     /// <summary>
-    ///     Establishes a connection and returns a string based on the connection status.
+    ///     Asks for an OLE DB connection string and returns it as an SQLOLEDB entry for TypeConnecter.
     /// </summary>
-    /// <returns>A string indicating the connection status.</returns>
+    /// <returns>The entry, or a failure text.</returns>
     public string MonoConnect()
     {
         var sql = new cSQLoledb();
@@ -426,7 +426,7 @@ public class ConnexionManager
         {
             // Any exception from the test connection is turned into a fixed failure message, so
             // its details are not returned.
-            var monoConnect = "Connexion réussie = OK" + sql.sqloledbWin();
+            var monoConnect = "SQLOLEDB" + cConstCommande.SEPARATEUR + sql.sqloledbWin();
             return monoConnect;
         }
         catch
