@@ -25,7 +25,7 @@ static class Program
             new FrmConnexion(entries).ShowDialog();
 
         var workbench = new FrmCreateSQL { ActiverFournirConnexion = true, ParametresConnexions = entries };
-        Application.Run(workbench);
+        workbench.ShowDialog();
         Console.WriteLine(workbench.Requete);
     }
 }

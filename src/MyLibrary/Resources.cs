@@ -16,15 +16,3 @@ namespace MyLibrary.CreateSQL
         internal static readonly Bitmap ajouter = new Bitmap(16, 16);
     }
 }
-
-namespace MyLibrary.Properties
-{
-    /// <summary>
-    /// The insert builder's filter-row images: blank placeholders.
-    /// </summary>
-    internal static class Resources
-    {
-        internal static readonly Bitmap PlusGreen = new Bitmap(16, 16);
-        internal static readonly Bitmap MinusRed = new Bitmap(16, 16);
-    }
-}

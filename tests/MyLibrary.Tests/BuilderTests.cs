@@ -113,6 +113,14 @@ namespace MyLibrary.Tests
                 Assert.Equal(c.Sql, Build(manager, c.Type, c.Fill));
                 Assert.Equal(c.Sql, Build(manager, c.Type, g => { }, c.Sql));
             }
+            // a click on a column's tick box adds a filter copy of it only where the grid has filters
+            foreach (var (type, copies) in new[] { ("INSERT", 0), ("UPDATE", 1) })
+                Build(manager, type, g =>
+                {
+                    int rows = g.Rows.Count;
+                    Ui.Call(g.FindForm(), "dataGridView1_CellClick", g, new DataGridViewCellEventArgs(g.Columns["ColumnUse"].Index, 0));
+                    Assert.Equal(rows + copies, g.Rows.Count);
+                });
             // the statements run ('d' is typed as the value, quotes included, for a text column)
             Assert.Equal("Ok", manager.GetQueryResult(connexion, "INSERT INTO t (id, nom) Values ('4', 'd')"));
             Assert.Equal("Ok", manager.GetQueryResult(connexion, cases[1].Sql));

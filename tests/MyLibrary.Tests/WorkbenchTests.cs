@@ -64,5 +64,62 @@ namespace MyLibrary.Tests
             Ui.Call(form, "tsmValider_Click");
             Assert.Equal("y", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single()[0]);
         }
+
+        [Fact]
+        public void BuildersReopenNamesStayAndTerminéHandsBack()
+        {
+            string entry = "SQLITE" + cConstCommande.SEPARATEUR + ConnexionManagerTests.SqliteFile();
+            using var form = new FrmCreateSQL { ActiverFournirConnexion = true };
+            form.ParametresConnexions.Add(entry);
+            form.Show();
+            var editor = Ui.Get<MyRichTextCodeBox>(form, "txtQueryString");
+            void Click(string item) => Ui.Get<ToolStripMenuItem>(form, item).PerformClick();
+
+            // Implicit reads a plain ORDER BY as ascending; Explicit shows the same builder again
+            editor.Text = "SELECT id, nom FROM t ORDER BY nom";
+            object sort = null;
+            int rows = 0;
+            Ui.Answer(d => { sort = Ui.Get<DataGridView>(d, "listOfField").Rows[1].Cells["isOrderBy"].Value; Ui.Get<Button>(d, "OkBtn").PerformClick(); });
+            Click("tsmExecTable");
+            Assert.Equal("ASC", sort);
+            Assert.EndsWith("ORDER BY nom ASC", editor.Text);
+            Ui.Answer(d => { rows = Ui.Get<DataGridView>(d, "listOfField").Rows.Count; Ui.Get<Button>(d, "OkBtn").PerformClick(); });
+            Click("explicitCreateSelectToolStripMenuItem");
+            Assert.Equal(2, rows);
+            Assert.EndsWith("ORDER BY nom ASC", editor.Text);
+            int built = 0;
+            editor.Text = "UPDATE t Set nom = 'x' Where (id = '1')";
+            Ui.Answer(d => { built = Ui.Get<DataGridView>(d, "dataGridView1").Rows.Count; Ui.Get<Button>(d, "btnOK").PerformClick(); });
+            Click("tsmExecTable");
+            Ui.Answer(d => { rows = Ui.Get<DataGridView>(d, "dataGridView1").Rows.Count; Ui.Get<Button>(d, "btnOK").PerformClick(); });
+            Click("explicitCreateSelectToolStripMenuItem");
+            Assert.Equal(built, rows);
+            Assert.Equal("UPDATE t Set nom = 'x' Where (id = '1')", editor.Text);
+            editor.Text = "SELECT id, nom FROM t ORDER BY nom ASC";
+
+            // a name typed in the Colonnes grid stays across the tabs
+            var tabs = Ui.Get<TabControl>(form, "tabQuery");
+            tabs.SelectedTab = tabs.TabPages["tpDefinition"];
+            var names = Ui.Get<DataGridView>(form, "dgvVarRetour");
+            names.CurrentCell = names.Rows[1].Cells["nomChamp"];
+            names.BeginEdit(true);
+            names.EditingControl.Text = "libelle";
+            tabs.SelectedTab = tabs.TabPages["tpRequest"];
+            tabs.SelectedTab = tabs.TabPages["tpDefinition"];
+            Assert.Equal("libelle", names.Rows[1].Cells["nomChamp"].Value);
+            Assert.Equal(new[] { "id", "libelle" }, form.VarRetour);
+
+            // Terminé closes the workbench shown as a dialog and hands back the current text
+            using var dialog = new FrmCreateSQL { ActiverFournirConnexion = true };
+            dialog.ParametresConnexions.Add(entry);
+            Ui.Answer(d =>
+            {
+                Ui.Get<MyRichTextCodeBox>(d, "txtQueryString").Text = "SELECT id FROM t";
+                Ui.Get<ToolStripMenuItem>(d, "tsmFermer").PerformClick();
+                if (d.DialogResult == DialogResult.None) d.Close(); // not closed: fail, not hang
+            });
+            dialog.ShowDialog();
+            Assert.Equal("SELECT id FROM t", dialog.Requete);
+        }
     }
 }

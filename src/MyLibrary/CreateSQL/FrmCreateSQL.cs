@@ -723,6 +723,7 @@ namespace MyLibrary.CreateSQL
             this.tsmFermer.Name = "tsmFermer";
             this.tsmFermer.Size = new System.Drawing.Size(77, 25);
             this.tsmFermer.Text = "Terminé";
+            this.tsmFermer.Click += new System.EventHandler(this.enregistrerToolStripMenuItem_Click);
             // 
             // tsmFermer2
             // 
@@ -1637,6 +1638,8 @@ namespace MyLibrary.CreateSQL
 
         private void EffacerVarRetour()
         {
+            // the name being typed is kept before the rows go
+            dgvVarRetour.CurrentCell = null;
             for (int i = dgvVarRetour.RowCount - 1; i >= 0; i--)
             {
                 dgvVarRetour.Rows.RemoveAt(i);

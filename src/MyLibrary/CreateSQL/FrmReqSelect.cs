@@ -998,6 +998,8 @@ namespace MyLibrary.CreateSQL
                 InitDatagrid();
                 // Remplissage des valeurs
                 InitListOfFieldsFromSelect();
+                // Built once: a later show keeps the grid
+                IsBuildingFromQuery = false;
             }
             if (IsNewForm == true)
             {

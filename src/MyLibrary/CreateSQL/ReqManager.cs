@@ -194,11 +194,12 @@ public class ReqManager
         return new ArrayList(SplitList(Clause(sql, "GROUP BY")));
     }
 
-    /// <summary>Element 0 is the direction of the sort (ASC, DESC or empty), then the sorted columns.</summary>
+    /// <summary>Element 0 is the direction of the sort (ASC, DESC, or empty with no ORDER BY), then the sorted columns.</summary>
     public ArrayList GetOrderByFromSelectQuery(string sql)
     {
         var items = SplitList(Clause(sql, "ORDER BY"));
-        string direction = string.Empty;
+        // a column with no direction sorts ascending
+        string direction = items.Count > 0 ? "ASC" : string.Empty;
         if (items.Count > 0)
         {
             var last = Regex.Match(items[items.Count - 1], @"^(.*?)\s+(ASC|DESC)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);

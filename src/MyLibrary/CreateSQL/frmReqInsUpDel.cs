@@ -33,7 +33,6 @@ namespace MyLibrary.CreateSQL
         public ConnexionManager ConnexManager;
         public string Requete;
         public string NomTable;
-        private Bitmap _bitmap;
         private System.ComponentModel.IContainer components = null;
         public ReqManager ReqManager = new ReqManager();
         public string TypeRequete = string.Empty;
@@ -148,7 +147,6 @@ namespace MyLibrary.CreateSQL
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.Size = new System.Drawing.Size(628, 274);
             this.dataGridView1.TabIndex = 0;
-            this.dataGridView1.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(dataGridView1_CellPainting);
             this.dataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(dataGridView1_CellClick);
             this.dataGridView1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(dataGridView1_DataError);
             // 
@@ -908,6 +906,8 @@ namespace MyLibrary.CreateSQL
                 this.IsNewForm = false;
                 this.CreateGrid();
                 this.ConfigureEmptyFields();
+                // built once: a later show keeps the grid
+                this.IsBuildingFromQuery = false;
             }
 
             //fill in the grid with all the columns available for the request
@@ -965,50 +965,6 @@ namespace MyLibrary.CreateSQL
 
         #endregion
 
-        #region dataGridView1_CellPainting related events
-
-
-        /// <summary>
-        /// Event triggered when the datagridview is painted
-        /// </summary>
-        /// <param name="sender">sender object</param>
-        /// <param name="e">event args</param>
-        private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
-        {
-            if (TypeRequete == "INSERT")
-            {
-                // Only data rows of the ColumnUse column get the icon. Header cells, with row
-                // index -1, keep default painting.
-                if (e.ColumnIndex == dataGridView1.Columns["ColumnUse"].Index && e.RowIndex >= 0)
-                {
-                    // An original row shows a plus to add a filter row. A copy shows a minus to
-                    // remove itself.
-                    if (!(Boolean)dataGridView1["FieldAndValue", e.RowIndex].Value)
-                    {
-                        _bitmap = global::MyLibrary.Properties.Resources.PlusGreen;
-                    }
-                    else
-                    {
-                        _bitmap = global::MyLibrary.Properties.Resources.MinusRed;
-                    }
-
-                    // The standard cell is painted first so the button background stays visible
-                    // under the icon.
-                    e.Paint(e.CellBounds, DataGridViewPaintParts.All);
-                    var _Cell = dataGridView1["ColumnUse", e.RowIndex];
-
-                    var g = e.Graphics;
-                    g.DrawImage(_bitmap, e.CellBounds.Left + 3, e.CellBounds.Top + 2);
-                   
-                    // Marking the event handled stops the grid from painting the default cell over
-                    // the icon.
-                    e.Handled = true;
-                }
-            }
-        }
-
-        #endregion
-
         #region Other "standard" events
 
         /// <summary>
@@ -1054,8 +1010,8 @@ namespace MyLibrary.CreateSQL
         private void dataGridView1_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             // Clicks on the row header area give column index -1 and are skipped before the column
-            // lookup.
-            if ( e.ColumnIndex >= 0 && this.dataGridView1.Columns[e.ColumnIndex].Name == "ColumnUse")
+            // lookup. An INSERT has no filters: its click only ticks the column.
+            if (TypeRequete != "INSERT" && e.ColumnIndex >= 0 && this.dataGridView1.Columns[e.ColumnIndex].Name == "ColumnUse")
             {
                 RecursiveAddRow(dataGridView1.Rows[e.RowIndex].Cells["Column"].Value.ToString(), e.RowIndex);
             }
