@@ -14,7 +14,7 @@ using MyLibrary.Services;
 namespace MyLibrary
 {
     /// <summary>
-    /// Builds the shared model for a MySQL database from SHOW TABLES and one DESCRIBE per table.
+    /// Builds the shared model for a MySQL database from SHOW FULL TABLES and one DESCRIBE per table or view.
     /// </summary>
     public class SqlMySQLSchemaService:GenericSchemaService
     {
@@ -36,7 +36,7 @@ namespace MyLibrary
             DbModelConstraint myConstraint;
             DbModelType myType;
 
-            // Two helper objects are used so that My keeps its place in the SHOW TABLES list while
+            // Two helper objects are used so that My keeps its place in the SHOW FULL TABLES list while
             // MySql runs the DESCRIBE for the current table.
             My = new cMySQL();
             MySql = new cMySQL();
@@ -44,7 +44,7 @@ namespace MyLibrary
             My.Connect_MySQL(connection);
             MySql.Connect_MySQL(connection);
 
-            My.SQLSelect((@"SHOW TABLES"));
+            My.SQLSelect((@"SHOW FULL TABLES"));
             // A null first column is taken to mean an empty result. The do/while bodies read the
             // current row before advancing, so this check keeps them from running when there is no
             // row.
@@ -54,6 +54,7 @@ namespace MyLibrary
                 {
                     myTable = new DbModelTable();
                     myTable.Name = My.SQLRead(1).ToString();
+                    if (My.SQLRead(2).ToString() == "VIEW") myTable.ObjectType = "view";
                     result.Add(myTable);
                     // Embedded backticks are doubled inside the quoted name, so a table named a`b
                     // is sent as `a``b`.

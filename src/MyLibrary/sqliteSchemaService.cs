@@ -13,7 +13,7 @@ using MyLibrary.Services;
 namespace MyLibrary
 {
     /// <summary>
-    /// Builds the shared model for a SQLite file from the provider's Tables and Columns schema
+    /// Builds the shared model for a SQLite file from the provider's Tables, Views and Columns schema
     /// collections.
     /// </summary>
     public class SqliteSchemaService : GenericSchemaService
@@ -33,10 +33,13 @@ namespace MyLibrary
             string[] restrictions = new string[4];
             DataTable tables;
             tables = conn.GetSchema("Tables", restrictions);
+            // The views follow the tables; they have no TABLE_TYPE.
+            tables.Merge(conn.GetSchema("Views", restrictions));
             foreach (DataRow table in tables.Rows)
             {
                 DbModelTable newTable = new DbModelTable();
                 newTable.Name = String.Format("{0}", table["table_name"]);
+                if (table["TABLE_TYPE"] is DBNull) newTable.ObjectType = "view";
                 // sqlite_sequence is SQLite's own bookkeeping table for AUTOINCREMENT counters, so
                 // it is left out of the model.
                 if (newTable.Name != "sqlite_sequence")

@@ -13,7 +13,7 @@ namespace MyLibrary.Tests
         const string KeyTable = "(label VARCHAR(20), id INTEGER PRIMARY KEY)";
         const string NullTable = "(must VARCHAR(20) NOT NULL, may INTEGER)";
 
-        static void AssertModel(DbModelInstance model, string connectionString, string keyTable, string nullTable)
+        static void AssertModel(DbModelInstance model, string connectionString, string keyTable, string nullTable, string view)
         {
             Assert.Equal(connectionString, model.ConnectionString);
             var a = model.FindTable(keyTable);
@@ -26,7 +26,10 @@ namespace MyLibrary.Tests
             var b = model.FindTable(nullTable);
             Assert.Equal(new[] { false, true }, b.Columns.Select(c => c.Nullable));
             Assert.StartsWith("int", b.Columns[1].DbType.Name, StringComparison.OrdinalIgnoreCase);
-            Assert.Empty(model.Views);
+            // a view stands among the views, with its columns, and not among the tables
+            var v = model.Views.Single(x => x.Name == view);
+            Assert.Equal(new[] { "label" }, v.Columns.Select(c => c.Name));
+            Assert.DoesNotContain(model.Tables, t => t.Name == view);
         }
 
         [Fact]
@@ -37,11 +40,12 @@ namespace MyLibrary.Tests
             db.Connect_SQLite(file);
             db.SQLExec("CREATE TABLE a " + KeyTable);
             db.SQLExec("CREATE TABLE b " + NullTable);
+            db.SQLExec("CREATE VIEW v AS SELECT label FROM a");
             db.SQLClose();
             string cs = db.SConnect_SQLite(file);
             var model = DatabaseMetaDataService.Create(DataSources.SqLiteDataSource).GetDbObjectModel(cs);
             Assert.Equal(new[] { "a", "b" }, model.Tables.Select(t => t.Name).OrderBy(n => n));
-            AssertModel(model, cs, "a", "b");
+            AssertModel(model, cs, "a", "b", "v");
         }
 
         [Fact]
@@ -52,13 +56,15 @@ namespace MyLibrary.Tests
             db.Connect_MySQL(MySqlConnectionString);
             Assert.True(db.SQLExec($"CREATE TABLE {a} {KeyTable}"), db.SQLErreur());
             Assert.True(db.SQLExec($"CREATE TABLE {b} {NullTable}"));
+            Assert.True(db.SQLExec($"CREATE VIEW v{a} AS SELECT label FROM {a}"));
             try
             {
                 var model = DatabaseMetaDataService.Create(DataSources.MySQLDataSource).GetDbObjectModel(MySqlConnectionString);
-                AssertModel(model, MySqlConnectionString, a, b);
+                AssertModel(model, MySqlConnectionString, a, b, "v" + a);
             }
             finally
             {
+                db.SQLExec($"DROP VIEW v{a}");
                 db.SQLExec($"DROP TABLE {a}, {b}");
             }
         }

@@ -14,12 +14,17 @@ namespace MyLibrary.Tests
         public void ConnectionsTravelAndQueriesRun()
         {
             string file = ConnexionManagerTests.SqliteFile();
+            var db = new cSQLite();
+            db.Connect_SQLite(file);
+            db.SQLExec("CREATE VIEW v AS SELECT nom FROM t");
+            db.SQLClose();
             using var first = new FrmCreateSQL { ActiverFournirConnexion = true };
             first.ParametresConnexions.Add("SQLITE" + cConstCommande.SEPARATEUR + file);
             first.Show();
-            // the schema tree shows the table and its columns, the key with its icon
-            var table = Ui.Get<TreeView>(first, "tvShema").Nodes[0].Nodes[0].Nodes["t"];
-            Assert.Equal(new[] { "key", "column" }, table.Nodes.Cast<TreeNode>().Select(n => n.ImageKey));
+            // the schema tree shows the table and its columns, the key with its icon, and the view in its folder
+            var folders = Ui.Get<TreeView>(first, "tvShema").Nodes[0].Nodes;
+            Assert.Equal(new[] { "key", "column" }, folders[0].Nodes["t"].Nodes.Cast<TreeNode>().Select(n => n.ImageKey));
+            Assert.Equal("nom", folders[1].Nodes.Cast<TreeNode>().Single(n => n.Name == "v").Nodes[0].Name);
             string connexions = first.ChaineConnexion();
 
             using var form = new FrmCreateSQL();
