@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive MONO_IOMAP=all
 
-pkgs="mono-complete xvfb xauth mariadb-server firebird3.0-server unixodbc odbc-mariadb libsqliteodbc"
+pkgs="mono-complete xvfb xauth mariadb-server firebird3.0-server unixodbc odbc-mariadb"
 missing=$(for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || echo "$p"; done)
 if [ -n "$missing" ]; then
   apt-get update -q

@@ -4,12 +4,12 @@ using System.Text;
 
 namespace Mylibrary.Excel
 {
-    /// <summary>
-    /// The reader whose workbook the records come from.
-    /// </summary>
-    internal sealed class ExcelBinaryReader
-    {
-    }
+	/// <summary>
+	/// The reader whose workbook the records come from.
+	/// </summary>
+	internal sealed class ExcelBinaryReader
+	{
+	}
 }
 
 /// <summary>
@@ -18,37 +18,37 @@ namespace Mylibrary.Excel
 /// </summary>
 abstract class BiffRecordBase
 {
-    /// <summary>The raw buffer.</summary>
-    protected readonly byte[] tw;
-    /// <summary>The offset of the record's data in the raw buffer.</summary>
-    protected readonly int ty;
-    protected readonly Mylibrary.Excel.ExcelBinaryReader owner;
+	/// <summary>The raw buffer.</summary>
+	protected readonly byte[] tw;
+	/// <summary>The offset of the record's data in the raw buffer.</summary>
+	protected readonly int ty;
+	protected readonly Mylibrary.Excel.ExcelBinaryReader owner;
 
-    protected BiffRecordBase(byte[] raw, uint pos, Mylibrary.Excel.ExcelBinaryReader owner)
-    {
-        tw = raw;
-        ty = (int)pos + 4;
-        this.owner = owner;
-    }
+	protected BiffRecordBase(byte[] raw, uint pos, Mylibrary.Excel.ExcelBinaryReader owner)
+	{
+		tw = raw;
+		ty = (int)pos + 4;
+		this.owner = owner;
+	}
 
-    /// <summary>The record id.</summary>
-    protected RecordType dqp() { return (RecordType)BitConverter.ToUInt16(tw, ty - 4); }
+	/// <summary>The record id.</summary>
+	protected RecordType dqp() { return (RecordType)BitConverter.ToUInt16(tw, ty - 4); }
 
-    /// <summary>The size of the record's data.</summary>
-    protected ushort dqq() { return BitConverter.ToUInt16(tw, ty - 2); }
+	/// <summary>The size of the record's data.</summary>
+	protected ushort dqq() { return BitConverter.ToUInt16(tw, ty - 2); }
 
-    protected byte tz(int offset) { return tw[ty + offset]; }
+	protected byte tz(int offset) { return tw[ty + offset]; }
 
-    protected byte[] tz(int offset, int count)
-    {
-        var bytes = new byte[count];
-        Buffer.BlockCopy(tw, ty + offset, bytes, 0, count);
-        return bytes;
-    }
+	protected byte[] tz(int offset, int count)
+	{
+		var bytes = new byte[count];
+		Buffer.BlockCopy(tw, ty + offset, bytes, 0, count);
+		return bytes;
+	}
 
-    protected ushort dqs(int offset) { return BitConverter.ToUInt16(tw, ty + offset); }
+	protected ushort dqs(int offset) { return BitConverter.ToUInt16(tw, ty + offset); }
 
-    protected uint dqt(int offset) { return BitConverter.ToUInt32(tw, ty + offset); }
+	protected uint dqt(int offset) { return BitConverter.ToUInt32(tw, ty + offset); }
 }
 
 /// <summary>
@@ -56,15 +56,15 @@ abstract class BiffRecordBase
 /// </summary>
 abstract class CellRecordBase : BiffRecordBase
 {
-    protected CellRecordBase(byte[] raw, uint pos, Mylibrary.Excel.ExcelBinaryReader owner) : base(raw, pos, owner)
-    {
-    }
+	protected CellRecordBase(byte[] raw, uint pos, Mylibrary.Excel.ExcelBinaryReader owner) : base(raw, pos, owner)
+	{
+	}
 }
 
 enum RecordType : ushort
 {
-    FormatV23 = 0x1E,
-    Format = 0x41E
+	FormatV23 = 0x1E,
+	Format = 0x41E
 }
 
 /// <summary>An index into the workbook's external sheet references.</summary>
@@ -79,17 +79,17 @@ enum XfKind : ushort
 
 static class NumberHelper
 {
-    /// <summary>Whether the encoding writes one byte a character.</summary>
-    public static bool tg(Encoding encoding) { return encoding.IsSingleByte; }
+	/// <summary>Whether the encoding writes one byte a character.</summary>
+	public static bool tg(Encoding encoding) { return encoding.IsSingleByte; }
 
-    /// <summary>The double whose bits these are.</summary>
-    public static double tg(long bits) { return BitConverter.Int64BitsToDouble(bits); }
+	/// <summary>The double whose bits these are.</summary>
+	public static double tg(long bits) { return BitConverter.Int64BitsToDouble(bits); }
 }
 
 static class ExcelVersion
 {
-    /// <summary>Excel 97 and later write BIFF8, the version the readers expect.</summary>
-    public static bool isV8() { return true; }
+	/// <summary>Excel 97 and later write BIFF8, the version the readers expect.</summary>
+	public static bool isV8() { return true; }
 }
 
 /// <summary>
@@ -97,17 +97,17 @@ static class ExcelVersion
 /// </summary>
 sealed class RecordWriter
 {
-    private readonly long offset;
-    private readonly int length;
+	private readonly long offset;
+	private readonly int length;
 
-    public RecordWriter(long offset, int length)
-    {
-        this.offset = offset;
-        this.length = length;
-    }
+	public RecordWriter(long offset, int length)
+	{
+		this.offset = offset;
+		this.length = length;
+	}
 
-    public long dqo() { return offset; }
-    public int ua() { return length; }
+	public long dqo() { return offset; }
+	public int ua() { return length; }
 }
 
 /// <summary>
@@ -115,17 +115,17 @@ sealed class RecordWriter
 /// </summary>
 sealed class WorkbookStream
 {
-    private readonly Stream stream;
-    private readonly int sectorSize;
+	private readonly Stream stream;
+	private readonly int sectorSize;
 
-    public WorkbookStream(Stream stream, int sectorSize)
-    {
-        this.stream = stream;
-        this.sectorSize = sectorSize;
-    }
+	public WorkbookStream(Stream stream, int sectorSize)
+	{
+		this.stream = stream;
+		this.sectorSize = sectorSize;
+	}
 
-    public int don() { return sectorSize; }
-    public Stream dop() { return stream; }
+	public int don() { return sectorSize; }
+	public Stream dop() { return stream; }
 }
 
 /// <summary>The owner of the stream cache that a sector index reads through.</summary>

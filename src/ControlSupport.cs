@@ -7,11 +7,11 @@ using System.Windows.Forms;
 /// </summary>
 sealed class CellClickEventArgs : EventArgs
 {
-    private Point location;
-    private int index;
+	private Point location;
+	private int index;
 
-    public void aei(Point screenLocation) { location = screenLocation; }
-    public void aei(int cellIndex) { index = cellIndex; }
+	public void aei(Point screenLocation) { location = screenLocation; }
+	public void aei(int cellIndex) { index = cellIndex; }
 }
 
 /// <summary>
@@ -23,45 +23,37 @@ abstract class TextControlBase : TextBox
 
 namespace MyLibrary.MyTreeView
 {
-    /// <summary>
-    /// A tree with columns that the user can resize through a TreeInteraction.
-    /// </summary>
-    internal class MyTreeViewAdv : Control
-    {
-        /// <summary>The interaction in progress, if any.</summary>
-        internal TreeInteraction Interaction { get; set; }
+	/// <summary>
+	/// A tree with columns that the user can resize through a TreeInteraction.
+	/// </summary>
+	internal class MyTreeViewAdv : Control
+	{
+		/// <summary>Ends the interaction in progress.</summary>
+		internal void cqj() { }
 
-        public event EventHandler ColumnWidthChanged;
+		/// <summary>Lays the tree out again and repaints it.</summary>
+		internal void cqk()
+		{
+			PerformLayout();
+			Invalidate();
+		}
 
-        /// <summary>Ends the interaction in progress.</summary>
-        internal void cqj() { Interaction = null; }
+		/// <summary>Tells the tree that a column's width changed.</summary>
+		internal void cpz(TreeColumn column) { }
 
-        /// <summary>Lays the tree out again and repaints it.</summary>
-        internal void cqk()
-        {
-            PerformLayout();
-            Invalidate();
-        }
+		/// <summary>Repaints the tree.</summary>
+		internal void cql() { Invalidate(); }
+	}
 
-        /// <summary>Tells the tree that a column's width changed.</summary>
-        internal void cpz(TreeColumn column)
-        {
-            ColumnWidthChanged?.Invoke(column, EventArgs.Empty);
-        }
+	internal class TreeColumn
+	{
+		public int Width { get; set; }
+	}
 
-        /// <summary>Repaints the tree.</summary>
-        internal void cql() { Invalidate(); }
-    }
-
-    internal class TreeColumn
-    {
-        public int Width { get; set; }
-    }
-
-    internal class TreeNodeAdvMouseEventArgs : MouseEventArgs
-    {
-        public TreeNodeAdvMouseEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
-        {
-        }
-    }
+	internal class TreeNodeAdvMouseEventArgs : MouseEventArgs
+	{
+		public TreeNodeAdvMouseEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+		{
+		}
+	}
 }

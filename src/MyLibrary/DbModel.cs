@@ -122,12 +122,10 @@ namespace MyLibrary.DbModel
     {
         public DbModelForeignKeyReference(DbModelColumn owningColumn, DbModelTable referenceTable, DbModelColumn referenceColumn)
         {
-            OwningColumn = owningColumn;
             ReferenceTable = referenceTable;
             ReferenceColumn = referenceColumn;
         }
 
-        public DbModelColumn OwningColumn { get; private set; }
         public DbModelTable ReferenceTable { get; private set; }
         public DbModelColumn ReferenceColumn { get; private set; }
         public string UpdateRule { get; set; }

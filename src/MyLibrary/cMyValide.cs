@@ -357,7 +357,7 @@ namespace MyLibrary
             int intLeftLength = intLength / 2;
             // The middle character is compared with itself for odd lengths, which is harmless; an
             // empty string skips the loop and returns true.
-            for (int intBoucle = 0; intBoucle <= intLeftLength; intBoucle++)
+            for (int intBoucle = 0; intBoucle <= intLeftLength && intBoucle <= intLength; intBoucle++)
             {
                 if (strParam.Substring(intBoucle, 1) != strParam.Substring(intLength - intBoucle, 1))
                 {

@@ -12,7 +12,7 @@ namespace MySystemHotKey
         private const int MOD_ALT = 1, MOD_CONTROL = 2, MOD_SHIFT = 4, MOD_WIN = 8;
         private static readonly bool Windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
         private static readonly Dictionary<string, int> Atoms = new Dictionary<string, int>();
-        private static readonly Dictionary<int, int> AtomUses = new Dictionary<int, int>();
+        private static int NextAtom = 0xC000;
         private static readonly Dictionary<int, Keys> Registrations = new Dictionary<int, Keys>();
 
         [DllImport("kernel32", EntryPoint = "GlobalAddAtom", CharSet = CharSet.Unicode)]
@@ -34,27 +34,20 @@ namespace MySystemHotKey
             lock (Atoms)
             {
                 if (!Atoms.TryGetValue(name, out int atom))
-                    Atoms[name] = atom = 0xC000 + Atoms.Count;
-                AtomUses[atom] = AtomUses.TryGetValue(atom, out int uses) ? uses + 1 : 1;
+                    Atoms[name] = atom = NextAtom++;
                 return atom;
             }
         }
 
-        /// <summary>Releases one use of the atom; 0 on success.</summary>
+        /// <summary>Releases the atom; 0 on success.</summary>
         public static int GlobalDeleteAtom(int atom)
         {
             if (Windows) return NativeGlobalDeleteAtom((ushort)atom);
             lock (Atoms)
             {
-                if (!AtomUses.TryGetValue(atom, out int uses)) return atom;
-                if (uses > 1) AtomUses[atom] = uses - 1;
-                else
-                {
-                    AtomUses.Remove(atom);
-                    foreach (var pair in Atoms)
-                        if (pair.Value == atom) { Atoms.Remove(pair.Key); break; }
-                }
-                return 0;
+                foreach (var pair in Atoms)
+                    if (pair.Value == atom) { Atoms.Remove(pair.Key); return 0; }
+                return atom;
             }
         }
 

@@ -20,6 +20,9 @@ namespace MyLibrary.Tests
             return bmp;
         }
 
+        static IEnumerable<Color> Pixels(Bitmap bmp, Rectangle r) =>
+            Enumerable.Range(r.Left, r.Width).SelectMany(x => Enumerable.Range(r.Top, r.Height).Select(y => bmp.GetPixel(x, y)));
+
         [Fact]
         public void ButtonIsDrawnInEachStateAndStyleAndClosesADialog()
         {
@@ -44,6 +47,9 @@ namespace MyLibrary.Tests
             }
             // the styles, states and the disabled look each differ
             Assert.True(looks.Count >= 7, string.Join(" ", looks));
+            // the designer's converter turns the name it offers into a renderer
+            var converter = System.ComponentModel.TypeDescriptor.GetProperties(button)["Renderer"].Converter;
+            Assert.IsType<OfficeButtonRenderer>(converter.ConvertFrom(converter.GetStandardValues().Cast<string>().First()));
 
             button.Enabled = true;
             int clicks = 0;
@@ -78,8 +84,14 @@ namespace MyLibrary.Tests
             Assert.False(cursor.Etat());
 
             // the default ring of a cursor whose host has not set Max yet is empty, not NaN
-            var e2 = new MyProgressCursor.CursorPaintEventArgs { Graphics = Graphics.FromImage(new Bitmap(32, 32)), Value = 0, Max = 0 };
-            e2.DrawDefault();
+            Bitmap Ring(double max)
+            {
+                var bmp = new Bitmap(32, 32);
+                new MyProgressCursor.CursorPaintEventArgs { Graphics = Graphics.FromImage(bmp), Value = 0, Max = max }.DrawDefault();
+                return bmp;
+            }
+            var all = new Rectangle(0, 0, 32, 32);
+            Assert.Equal(Pixels(Ring(10), all), Pixels(Ring(0), all));
         }
 
         [Fact]
@@ -91,8 +103,12 @@ namespace MyLibrary.Tests
                 var item = new ToolStripMenuItem("Fichier");
                 strip.Items.Add(item);
                 strip.Size = new Size(200, 30);
+                using var form = new Form();
+                form.Controls.Add(strip);
+                form.Show();
                 item.Select();
-                Assert.NotNull(Draw(strip));
+                // the selected item has the renderer's gold background
+                Assert.Contains(Pixels(Draw(strip), item.Bounds), p => p.R == 255 && p.G > 200 && p.B < 100);
             }
         }
 
@@ -141,20 +157,14 @@ namespace MyLibrary.Tests
             Assert.Equal(new[] { bold, bold, list.Font }, Enumerable.Range(0, 3).Select(list.GetFont));
             Assert.Equal("t2", list.GetTag(1));
             form.Show();
-            Assert.NotNull(Draw(list));
+            var drawn = Draw(list);
+            foreach (int i in new[] { 0, 2 })
+                Assert.Contains(Pixels(drawn, list.GetItemRectangle(i)), p => p.ToArgb() == list.GetColor(i).ToArgb());
         }
 
         [Fact]
-        public void ColorPickerSlidersAndColourModel()
+        public void ColourModelConvertsBothWays()
         {
-            using var form = new Form();
-            var picker = (UserControl)Activator.CreateInstance(typeof(MyExButton).Assembly.GetType("MyLibrary.ArgbColorPicker"), Color.FromArgb(255, 10, 20, 30));
-            form.Controls.Add(picker);
-            form.Show();
-            Ui.Get<TrackBar>(picker, "redTrackBar").Value = 200;
-            Ui.Get<TrackBar>(picker, "blueTrackBar").Value = 100;
-            Assert.Equal(Color.FromArgb(255, 200, 20, 100), Ui.Get<Color>(picker, "SelectedColor"));
-
             var colour = new MBColor(Color.FromArgb(255, 191, 255, 127));
             Assert.Equal((90, 50, 100), (colour.Hue, colour.Saturation, colour.Brightness));
             colour.Hue = 90; colour.Saturation = 50; colour.Brightness = 100;

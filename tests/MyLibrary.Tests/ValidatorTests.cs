@@ -17,7 +17,7 @@ namespace MyLibrary.Tests
             Assert.True(cMyValide.IsAlphaNumeric("ab1")); Assert.False(cMyValide.IsAlphaNumeric("ab 1"));
             Assert.True(cMyValide.IsTitre("Le  Chat")); Assert.False(cMyValide.IsTitre("Le chat"));
             Assert.True(cMyValide.IsTitre("Jean-Pierre", "-")); Assert.False(cMyValide.IsTitre("Jean-pierre", "-"));
-            Assert.True(cMyValide.IsPalindrome("kayak")); Assert.False(cMyValide.IsPalindrome("Kayak"));
+            Assert.True(cMyValide.IsPalindrome("kayak")); Assert.False(cMyValide.IsPalindrome("Kayak")); Assert.True(cMyValide.IsPalindrome(""));
         }
 
         [Fact]
