@@ -1,4 +1,6 @@
+using System.Collections;
 using MyLibrary;
+using MyLibrary.CreateSQL;
 using Xunit;
 
 namespace MyLibrary.Tests
@@ -48,8 +50,8 @@ namespace MyLibrary.Tests
                 form.Controls["connectionString"].Text = "Provider=sqloledb;Data Source=s";
                 form.AcceptButton.PerformClick();
             });
-            var manager = new MyLibrary.CreateSQL.ConnexionManager();
-            var connex = manager.TypeConnecter(new System.Collections.ArrayList { manager.MonoConnect() })[0];
+            var manager = new ConnexionManager();
+            var connex = manager.TypeConnecter(new ArrayList { manager.MonoConnect() })[0];
             Assert.Equal("SQLOLEDB", connex.Type);
             Assert.IsType<cSQLoledb>(connex.Csql);
             Assert.Equal("Provider=sqloledb;Data Source=s", connex.ConnectionString);
