@@ -124,6 +124,10 @@ namespace MyLibrary
             MySqlDataAdapter adapter;
             try
             {
+                // A reader left by a streaming select is closed, so it neither blocks the
+                // connection nor stands in for these rows.
+                dr?.Close();
+                dr = null;
                 ds = new DataSet();
                 adapter = new MySqlDataAdapter(sql, this.con);
                 adapter.Fill(ds);
@@ -151,6 +155,7 @@ namespace MyLibrary
                 {
                     MySqlCommand cmd = con.CreateCommand();
                     cmd.CommandText = sql;
+                    dr?.Close();
                     dr = cmd.ExecuteReader();
                     return true;
                 }
@@ -220,12 +225,11 @@ namespace MyLibrary
                 // earlier.
                 if (dr != null)
                 {
-                    return dr[col];
+                    return dr[col - 1];
                 }
-                // In the DataSet path, col is 1-based: col 1 reads column index 0, and col equal
-                // to Columns.Count reads the last column. Anything outside 1..Count returns null
-                // without an error. The reader path above uses col as a 0-based index, so the same
-                // number picks different columns depending on which path is active.
+                // On both paths col is 1-based: col 1 reads column index 0, and col equal to
+                // Columns.Count reads the last column. In the DataSet path anything outside
+                // 1..Count returns null without an error.
                 if (col > 0 && col <= ds.Tables[0].Columns.Count)
                 {
                     val = ds.Tables[0].Rows[ligne][col - 1];
@@ -435,7 +439,7 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " - SQL " + cmd.CommandText;
+                run = e.Message + " - SQL " + cmd?.CommandText;
                 cMyTrace.TraceErreur(run);
                 return false;
             }

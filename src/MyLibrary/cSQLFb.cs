@@ -162,6 +162,9 @@ namespace MyLibrary
 			Nbligne = 0;
 			try
 			{
+				// A reader left by a streaming select is closed and gives way to these rows.
+				_dbDataReader?.Close();
+				_dbDataReader = null;
 				_dataSet = new DataSet();
 				// This adapter is a local variable, so the _dataAdapter field is left as it was;
 				// SQLUpdate(DataSet) uses the adapter stored by the overloads that take a DataSet.
@@ -202,6 +205,7 @@ namespace MyLibrary
 				{
 					FirebirdSql.Data.FirebirdClient.FbCommand myCommand = NewCommand(string.Empty);
 					myCommand.CommandText = sql;
+					_dbDataReader?.Close();
 					_dbDataReader = myCommand.ExecuteReader();
 					return true;
 				}
@@ -288,9 +292,9 @@ namespace MyLibrary
 				// it rather than the DataSet, until SQLNext passes its last row.
 				if (_dbDataReader != null)
 				{
-					// Reader path: col is a zero-based ordinal and any earlier result set in a
-					// DataSet is ignored while a reader is held.
-					return _dbDataReader[col];
+					// Reader path: col is one-based as on the DataSet path, and any earlier result
+					// set in a DataSet is ignored while a reader is held.
+					return _dbDataReader[col - 1];
 				}
 				else
 				{
@@ -539,7 +543,7 @@ namespace MyLibrary
 			}
 			catch (Exception ex)
 			{
-				_SQLError = ex.Message + " Error : 10 - " + cmd.CommandText;
+				_SQLError = ex.Message + " Error : 10 - " + cmd?.CommandText;
 				cMyTrace.TraceErreur(_SQLError);
 				return false;
 			}

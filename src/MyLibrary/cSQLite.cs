@@ -253,6 +253,9 @@ namespace MyLibrary
             Nbligne = 0;
             try
             {
+                // A reader left by a streaming select gives way to these rows.
+                reader?.Close();
+                reader = null;
                 ds = new DataSet();
                 SQLiteDataAdapter sqlite_adapter = new SQLiteDataAdapter(sql, sqlite_conn);
 
@@ -283,7 +286,9 @@ namespace MyLibrary
                     SQLiteCommand cmd = sqlite_conn.CreateCommand();
                     cmd.CommandText = sql;
 
-                    // The reader stays open in the field and is read through SQLRead and SQLNext.
+                    // The reader stays open in the field and is read through SQLRead and SQLNext;
+                    // the one before it is closed first.
+                    reader?.Close();
                     reader = cmd.ExecuteReader();
 
                     return true;
@@ -381,8 +386,8 @@ namespace MyLibrary
                 object o = null;
 
                 // When a reader from SQLSelect(sql, true) is held, it takes priority over the
-                // DataSet, both here and in SQLNext.
-                if (reader != null) return reader[col];
+                // DataSet, both here and in SQLNext; col is 1-based on both.
+                if (reader != null) return reader[col - 1];
 
                 if (Nbligne != 0)
                 {
@@ -634,7 +639,7 @@ namespace MyLibrary
             }
             catch (System.Exception e)
             {
-                ErreurSQL = e.Message + "\nRequete:" + cmd.CommandText;
+                ErreurSQL = e.Message + "\nRequete:" + cmd?.CommandText;
                 cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }

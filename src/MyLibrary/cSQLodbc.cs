@@ -167,6 +167,9 @@ namespace MyLibrary
 
             try
             {
+                // un reader laissé par un select pas a pas est fermé
+                reader?.Close();
+                reader = null;
                 // exécuter le select
                 ds = new DataSet();
 
@@ -205,6 +208,7 @@ namespace MyLibrary
                     OdbcCommand cmd = NewCommand(string.Empty);
 
                     cmd.CommandText = sql;
+                    reader?.Close();
                     reader = cmd.ExecuteReader();
 
                     return true;
@@ -295,7 +299,7 @@ namespace MyLibrary
 
                 if (reader != null)
                 {
-                    return reader[col];
+                    return reader[col - 1];
                 }
                 else
                 {
@@ -576,7 +580,7 @@ namespace MyLibrary
             catch (Exception ex)
             {
                 // La requête avec les paramètres n'est pas analysée pour détecter des entrées corrompues
-                ErreurSQL = ex.Message + " SQLInsert " + cmd.CommandText;
+                ErreurSQL = ex.Message + " SQLInsert " + cmd?.CommandText;
                 cMyTrace.TraceErreur(ErreurSQL);
                 // fin de la méthode SQLInsert
                 return false;
@@ -781,27 +785,34 @@ namespace MyLibrary
                 t.isnull = string.Format("{0}", row["IS_NULLABLE"]);
                 t.longueur = string.Format("{0}", row["CHARACTER_MAXIMUM_LENGTH"]);
 
+                // DATA_TYPE is the ODBC SQL type code
                 switch (t.typeO)
                 {
-                    case "System.Single":
-                    case "System.Double":
-                    case "System.Decimal":
+                    case "7": // SQL_REAL
+                    case "6": // SQL_FLOAT
+                    case "8": // SQL_DOUBLE
+                    case "2": // SQL_NUMERIC
+                    case "3": // SQL_DECIMAL
                         t.type = "Real";
                         t.datatype = "System.Double";
                         break;
-                    case "System.Boolean":
+                    case "-7": // SQL_BIT
                         t.type = "Integer";
                         t.datatype = "System.Int32";
                         break;
-                    case "System.SByte":
-                    case "System.Int16":
-                    case "System.Int32":
-                    case "System.Int64":
-                    case "System.Byte":
+                    case "-6": // SQL_TINYINT
+                    case "5": // SQL_SMALLINT
+                    case "4": // SQL_INTEGER
+                    case "-5": // SQL_BIGINT
                         t.type = "Integer";
                         t.datatype = "System.Int64";
                         break;
-                    case "System.String":
+                    case "1": // SQL_CHAR
+                    case "12": // SQL_VARCHAR
+                    case "-1": // SQL_LONGVARCHAR
+                    case "-8": // SQL_WCHAR
+                    case "-9": // SQL_WVARCHAR
+                    case "-10": // SQL_WLONGVARCHAR
                         t.type = "Text";
                         t.datatype = "System.String";
                         break;

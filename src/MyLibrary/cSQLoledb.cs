@@ -178,6 +178,9 @@ namespace MyLibrary
 
             try
             {
+                // A reader left by a streaming select is closed and gives way to these rows.
+                reader?.Close();
+                reader = null;
                 ds = new DataSet();
 
                 OleDbDataAdapter da = new OleDbDataAdapter(NewCommand(sql));
@@ -212,6 +215,7 @@ namespace MyLibrary
                 cmd = NewCommand(string.Empty);
                 cmd.CommandText = sql;
                 cMyTrace.TraceDebug(sql);
+                reader?.Close();
                 reader = cmd.ExecuteReader();
 
                 return (reader.Read());
@@ -341,7 +345,13 @@ namespace MyLibrary
             try
             {
                 if (reader != null)
-                    return reader.Read();
+                {
+                    if (reader.Read()) return true;
+                    // The exhausted reader is closed so the connection can run other commands.
+                    reader.Close();
+                    reader = null;
+                    return false;
+                }
 
                 nombreLigne = ds.Tables[0].Rows.Count;
                 if (ligne < nombreLigne - 1 && nombreLigne != 0)
@@ -674,7 +684,7 @@ namespace MyLibrary
 
             catch (Exception ex)
             {
-                ErreurSQL = ex.Message + ".- requete -." + cmd.CommandText;
+                ErreurSQL = ex.Message + ".- requete -." + cmd?.CommandText;
                 cMyTrace.TraceErreur(ErreurSQL);
                 return false;
 

@@ -134,6 +134,9 @@ namespace MyLibrary
             Nbligne=0;
             try
             {
+                // A reader left by a streaming select is closed and gives way to these rows.
+                myReader?.Close();
+                myReader = null;
                 myDataset = new DataSet();
                 cMyTrace.TraceDebug(sql);
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(sql, myConnect, tran));
@@ -165,6 +168,7 @@ namespace MyLibrary
                         cmd.Transaction = tran;
                     }
 
+                    myReader?.Close();
                     myReader = cmd.ExecuteReader();
                     return true;
                 }
@@ -226,9 +230,10 @@ namespace MyLibrary
             try
             {
                 object r = null;
+                // col is 1-based for the reader as for the DataSet
                 if (myReader != null)
                 {
-                    return myReader[col];
+                    return myReader[col - 1];
                 }
                 if (Nbligne != 0 && myDataset != null)
                 {
@@ -257,7 +262,11 @@ namespace MyLibrary
             {
                 if (myReader != null)
                 {
-                    return myReader.Read();
+                    if (myReader.Read()) return true;
+                    // The exhausted reader is closed so the connection can run other commands.
+                    myReader.Close();
+                    myReader = null;
+                    return false;
                 }
                 r = myDataset.Tables[0].Rows.Count;
                 if ((ligne < r - 1) & (r != 0))
@@ -463,7 +472,7 @@ namespace MyLibrary
             }
             catch (Exception w)
             {
-                sErreurLastFunc = w.Message + " SQLInsertBuild :" + cmd.CommandText;
+                sErreurLastFunc = w.Message + " SQLInsertBuild :" + cmd?.CommandText;
                 cMyTrace.TraceErreur(sErreurLastFunc);
                 return false;
             }

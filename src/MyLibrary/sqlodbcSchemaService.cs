@@ -134,20 +134,21 @@ namespace MyLibrary
                     foreignKeyCommand.CommandType = System.Data.CommandType.Text;
                     using (DbDataReader foreignKeyReader = foreignKeyCommand.ExecuteReader())
                     {
-                        // Each field is read by position with GetString. A NULL or non-string
-                        // value throws, and only DbException is caught, so any other exception
-                        // leaves the method.
+                        // Each field is read at its position in sp_fkeys' result: 2 and 3 are the
+                        // key's table and column, 6 and 7 the foreign table and column, 9 and 10
+                        // the rules (numbers), 11 and 12 the foreign and primary key names. Only
+                        // DbException is caught, so any other exception leaves the method.
                         while (foreignKeyReader.Read())
                         {
                             DbModelConstraint myconstra = new DbModelConstraint();
-                            myconstra.ConstraintTableName = foreignKeyReader.GetString(0);
-                            myconstra.ConstraintName = foreignKeyReader.GetString(1);
-                            myconstra.ColumnName = foreignKeyReader.GetString(2);
-                            myconstra.UniqueConstraintTableName = foreignKeyReader.GetString(3);
-                            myconstra.UniqueConstraintName = foreignKeyReader.GetString(4);
-                            myconstra.UniqueColumnName = foreignKeyReader.GetString(5);
-                            myconstra.UpdateRule = foreignKeyReader.GetString(6);
-                            myconstra.DeleteRule = foreignKeyReader.GetString(7);
+                            myconstra.ConstraintTableName = foreignKeyReader.GetString(6);
+                            myconstra.ConstraintName = Convert.ToString(foreignKeyReader.GetValue(11));
+                            myconstra.ColumnName = foreignKeyReader.GetString(7);
+                            myconstra.UniqueConstraintTableName = foreignKeyReader.GetString(2);
+                            myconstra.UniqueConstraintName = Convert.ToString(foreignKeyReader.GetValue(12));
+                            myconstra.UniqueColumnName = foreignKeyReader.GetString(3);
+                            myconstra.UpdateRule = Convert.ToString(foreignKeyReader.GetValue(9));
+                            myconstra.DeleteRule = Convert.ToString(foreignKeyReader.GetValue(10));
                             dbTable.Constraints.Add(myconstra);
                         }
                     }
@@ -226,7 +227,7 @@ namespace MyLibrary
                         currentType.CreateParameters = Convert.ToString(dataTypesReader["prec"]);
                         currentType.LiteralPrefix = Convert.ToString(dataTypesReader["scale"]);
                         currentType.LiteralSuffix = Convert.ToString(dataTypesReader["isnullable"]);
-                        currentType.ProviderDbType = Convert.ToString(dataTypesReader["DATA_TYPE"]);
+                        currentType.ProviderDbType = Convert.ToString(dataTypesReader["xtype"]);
                         SetCreateFormat(currentType);
                         SetSystemType(currentType);
                         // Add throws ArgumentException if the same type name is read twice.
@@ -276,13 +277,13 @@ namespace MyLibrary
                 switch (str)
                 {
                     case "smallint":
-                        type.SystemType = typeof(byte);
+                        type.SystemType = typeof(short);
                         break;
                     case "int":
                         type.SystemType = typeof(int);
                         break;
                     case "mediumint":
-                        type.SystemType = typeof(byte);
+                        type.SystemType = typeof(int);
                         break;
                     case "bigint":
                         type.SystemType = typeof(long);

@@ -54,10 +54,15 @@ namespace MyLibrary.Tests
 
             Assert.True(db.SQLSelect("SELECT NOM FROM T ORDER BY ID", true));
             Assert.True(db.SQLNext());
-            Assert.Equal("z", db.SQLRead(0));
+            Assert.Equal("z", db.SQLRead(1));
             while (db.SQLNext()) { }
             Assert.True(db.SQLSelect("SELECT ID FROM T ORDER BY ID DESC"));
             Assert.Equal(3, db.SQLRead(1));
+            // a reader left half read gives way to the next select
+            Assert.True(db.SQLSelect("SELECT NOM FROM T ORDER BY ID", true));
+            Assert.True(db.SQLNext());
+            Assert.True(db.SQLSelect("SELECT ID FROM T ORDER BY ID"));
+            Assert.Equal(1, db.SQLRead(1));
         }
 
         [Fact]

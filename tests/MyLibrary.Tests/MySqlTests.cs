@@ -44,10 +44,17 @@ namespace MyLibrary.Tests
 
             Assert.True(db.SQLSelect($"SELECT nom FROM {t} ORDER BY id", true));
             Assert.True(db.SQLNext());
-            Assert.Equal("a", db.SQLRead(0));
+            Assert.Equal("a", db.SQLRead(1));
             while (db.SQLNext()) { }
             // the finished reader no longer holds the connection
             Assert.Equal(3L, db.SQLRead($"SELECT COUNT(*) FROM {t}"));
+            // one left half read gives way to the next select, streaming or buffered
+            Assert.True(db.SQLSelect($"SELECT nom FROM {t} ORDER BY id", true));
+            Assert.True(db.SQLNext());
+            Assert.True(db.SQLSelect($"SELECT id FROM {t} ORDER BY id DESC", true), db.SQLErreur());
+            Assert.True(db.SQLNext());
+            Assert.True(db.SQLSelect($"SELECT nom FROM {t} ORDER BY id DESC"), db.SQLErreur());
+            Assert.Equal("c", db.SQLRead(1));
 
             var ds = new DataSet();
             Assert.True(db.SQLSelect($"SELECT * FROM {t}", ds, "x"));

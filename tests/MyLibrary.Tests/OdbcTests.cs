@@ -52,10 +52,15 @@ namespace MyLibrary.Tests
 
             Assert.True(db.SQLSelect($"SELECT nom FROM {t} ORDER BY id", true));
             Assert.True(db.SQLNext());
-            Assert.Equal("z", db.SQLRead(0));
+            Assert.Equal("z", db.SQLRead(1));
             while (db.SQLNext()) { }
             Assert.True(db.SQLSelect($"SELECT id FROM {t} ORDER BY id DESC"));
             Assert.Equal(3, db.SQLRead(1));
+            // a reader left half read gives way to the next select
+            Assert.True(db.SQLSelect($"SELECT nom FROM {t} ORDER BY id", true));
+            Assert.True(db.SQLNext());
+            Assert.True(db.SQLSelect($"SELECT id FROM {t} ORDER BY id"), db.SQLErreur());
+            Assert.Equal(1, db.SQLRead(1));
             db.SQLExec($"DROP TABLE {t}");
         }
 

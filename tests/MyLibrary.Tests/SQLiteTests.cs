@@ -49,13 +49,19 @@ namespace MyLibrary.Tests
         public void StreamingSelectReads()
         {
             var db = Open(out _);
-            Assert.True(db.SQLSelect("SELECT nom FROM t ORDER BY id", true));
+            Assert.True(db.SQLSelect("SELECT nom, id FROM t ORDER BY id", true));
             Assert.True(db.SQLNext());
-            Assert.Equal("a", db.SQLRead(0));
+            // columns count from 1, as after a buffered select
+            Assert.Equal("a", db.SQLRead(1));
             Assert.True(db.SQLNext());
             Assert.True(db.SQLNext());
             Assert.False(db.SQLNext());
             // the finished reader no longer stands in for a later buffered select
+            Assert.True(db.SQLSelect("SELECT id FROM t ORDER BY id DESC"));
+            Assert.Equal(3L, db.SQLRead(1));
+            // nor does one left half read
+            Assert.True(db.SQLSelect("SELECT nom FROM t ORDER BY id", true));
+            Assert.True(db.SQLNext());
             Assert.True(db.SQLSelect("SELECT id FROM t ORDER BY id DESC"));
             Assert.Equal(3L, db.SQLRead(1));
         }
