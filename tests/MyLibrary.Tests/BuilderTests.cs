@@ -63,15 +63,19 @@ namespace MyLibrary.Tests
             Ui.Call(again, "OkBtn_Click", again, EventArgs.Empty);
             Assert.Equal(sql, again.Requete);
 
-            // a typed join goes through the join dialog
+            // a typed join goes through the join dialog, which OK leaves open until its second table is chosen
+            bool stayed = false;
             Ui.Answer(d =>
             {
+                d.AcceptButton.PerformClick();
+                stayed = d.DialogResult == DialogResult.None;
                 Ui.Get<ComboBox>(d, "comboTable2").SelectedItem = "u";
                 Ui.Get<ComboBox>(d, "comboChamp2").SelectedItem = "tid";
                 d.AcceptButton.PerformClick();
             });
             Ui.Call(again, "chgJoinBtn_Click", again, EventArgs.Empty);
             Ui.Call(again, "OkBtn_Click", again, EventArgs.Empty);
+            Assert.True(stayed);
             Assert.Contains(" FROM t INNER JOIN u ON t.id ", again.Requete);
             Assert.EndsWith(" u.tid ", again.Requete);
         }
@@ -94,39 +98,46 @@ namespace MyLibrary.Tests
                 ("INSERT", g =>
                 {
                     foreach (var (c, v) in new[] { ("id", "4"), ("nom", "d") }) { Row(g, "Column", c).Cells["ColumnUse"].Value = true; Row(g, "Column", c).Cells["Valeur"].Value = v; }
-                }, "INSERT INTO t (id, nom) Values ('4', d)"),
+                }, "INSERT INTO t (id, nom) Values (4, 'd')"),
                 ("UPDATE", g =>
                 {
-                    Row(g, "Column", "qte").Cells["ColumnUse"].Value = true;
-                    Row(g, "Column", "qte").Cells["Valeur"].Value = "7";
+                    foreach (var (c, v) in new[] { ("qte", "7"), ("nom", "o'k") }) { Row(g, "Column", c).Cells["ColumnUse"].Value = true; Row(g, "Column", c).Cells["Valeur"].Value = v; }
                     Row(g, "Column", "id").Cells["Operateur1"].Value = ">=";
                     Row(g, "Column", "id").Cells["Valeur1"].Value = "3";
-                }, "UPDATE t Set qte = '7' Where (id >= '3')"),
+                }, "UPDATE t Set nom = 'o''k', qte = 7 Where (id >= 3)"),
                 ("DELETE", g =>
                 {
-                    Row(g, "Column", "id").Cells["Operateur1"].Value = "=";
+                    Row(g, "Column", "nom").Cells["Operateur1"].Value = "=";
+                    Row(g, "Column", "nom").Cells["Valeur1"].Value = "a";
+                    Row(g, "Column", "id").Cells["Operateur1"].Value = "<=";
                     Row(g, "Column", "id").Cells["Valeur1"].Value = "1";
-                }, "Delete From t Where (id = '1')"),
+                }, "Delete From t Where (id <= 1) AND (nom = 'a')"),
             };
             foreach (var c in cases)
             {
                 Assert.Equal(c.Sql, Build(manager, c.Type, c.Fill));
                 Assert.Equal(c.Sql, Build(manager, c.Type, g => { }, c.Sql));
             }
-            // a click on a column's tick box adds a filter copy of it only where the grid has filters
+            // the bounds of a Between stay as typed
+            Assert.Equal("Delete From t Where (id Between 1 AND 2)", Build(manager, "DELETE", g =>
+            {
+                Row(g, "Column", "id").Cells["Operateur1"].Value = "Between";
+                Row(g, "Column", "id").Cells["Valeur1"].Value = "1 AND 2";
+            }));
+            // a click on a column's tick box adds a filter copy of it only where the grid has filters; one on its header adds none
             foreach (var (type, copies) in new[] { ("INSERT", 0), ("UPDATE", 1) })
                 Build(manager, type, g =>
                 {
                     int rows = g.Rows.Count;
+                    Ui.Call(g.FindForm(), "dataGridView1_CellClick", g, new DataGridViewCellEventArgs(g.Columns["ColumnUse"].Index, -1));
                     Ui.Call(g.FindForm(), "dataGridView1_CellClick", g, new DataGridViewCellEventArgs(g.Columns["ColumnUse"].Index, 0));
                     Assert.Equal(rows + copies, g.Rows.Count);
                 });
-            // the statements run ('d' is typed as the value, quotes included, for a text column)
-            Assert.Equal("Ok", manager.GetQueryResult(connexion, "INSERT INTO t (id, nom) Values ('4', 'd')"));
-            Assert.Equal("Ok", manager.GetQueryResult(connexion, cases[1].Sql));
-            Assert.Equal("Ok", manager.GetQueryResult(connexion, cases[2].Sql));
-            Assert.Equal("Ok", manager.GetSelectQueryResult(connexion, "SELECT id, qte FROM t ORDER BY id"));
-            Assert.Equal(new object[] { 2L, 20L, 3L, 7L, 4L, 7L }, manager.DS.Tables[0].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+            // the statements run
+            foreach (var c in cases)
+                Assert.Equal("Ok", manager.GetQueryResult(connexion, c.Sql));
+            Assert.Equal("Ok", manager.GetSelectQueryResult(connexion, "SELECT id, nom, qte FROM t ORDER BY id"));
+            Assert.Equal(new object[] { 2L, "b", 20L, 3L, "o'k", 7L, 4L, "o'k", 7L }, manager.DS.Tables[0].Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
         }
     }
 }

@@ -81,17 +81,17 @@ namespace MyLibrary.Tests
         [Fact]
         public void InsertUpdateDeleteAreReadBack()
         {
-            const string insert = "INSERT INTO t (id, nom, note) Values (1, '42', 'l''a, b')";
+            const string insert = "INSERT INTO t (id, nom, note) Values (1, 'x', 'l''a, b')";
             Assert.Equal("t", rm.GetTableFromInsertQuery(insert));
-            Assert.Equal(new Dictionary<string, string> { { "id", "1" }, { "nom", "42" }, { "note", "'l''a, b'" } }, rm.GetColumnsFromInsertQuery(insert));
+            Assert.Equal(new Dictionary<string, string> { { "id", "1" }, { "nom", "x" }, { "note", "l'a, b" } }, rm.GetColumnsFromInsertQuery(insert));
 
-            const string update = "UPDATE \"ma table\" Set nom = 'x', qte = NULL Where (id = '5') AND (qte >= '2')";
+            const string update = "UPDATE \"ma table\" Set nom = 'x', qte = NULL Where (id = 5) AND (nom >= 'b')";
             Assert.Equal("ma table", rm.GetTableFromUpdateQuery(update));
-            Assert.Equal(new Dictionary<string, string> { { "nom", "'x'" }, { "qte", "NULL" } }, rm.GetColumnsFromUpdateQuery(update));
-            Assert.Equal(new[] { "id|=|5|UPDATE", "qte|>=|2|UPDATE" },
+            Assert.Equal(new Dictionary<string, string> { { "nom", "x" }, { "qte", "NULL" } }, rm.GetColumnsFromUpdateQuery(update));
+            Assert.Equal(new[] { "id|=|5|UPDATE", "nom|>=|b|UPDATE" },
                 rm.GetFiltersFromQuery(update, "ma table", true).Cast<FiltreSQL>().Select(x => x.Champ + "|" + x.Operateur + "|" + x.Valeur + "|" + x.Type));
 
-            const string delete = "Delete From t Where (id = '5')";
+            const string delete = "Delete From t Where (id = 5)";
             Assert.Equal("t", rm.GetTableFromDeleteQuery(delete));
             Assert.Single(rm.GetFiltersFromQuery(delete, "t", true));
         }

@@ -17,6 +17,12 @@ namespace MyLibrary.Tests
             Assert.Equal("Server=s;User ID=u;Password=p;Database=d;Connection Timeout=60;", db.SConnect_SqlServer("s", "d", "u", "p"));
             Assert.False(db.Connect_SqlServer("127.0.0.1,1", "d", "u", "p"));
             Assert.StartsWith("Connexion : Server=127.0.0.1,1;User ID=u;Database=d :", db.SQLErreur());
+
+            // an encrypted entry's query goes with its string as it is, and leaves it so
+            const string encrypted = "Server=127.0.0.1,1;User ID=u;Password=p;Database=d;Connection Timeout=1;Encrypt=True";
+            var connex = new ConnexionSQL("SQLSERVERENCRYPTED", db, string.Empty, encrypted, string.Empty);
+            Assert.NotEqual("Ok", new ConnexionManager().GetSelectQueryAlterableResult(connex, "SELECT 1"));
+            Assert.Equal(encrypted, connex.ConnectionString);
         }
 
         [Fact]

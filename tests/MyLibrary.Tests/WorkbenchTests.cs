@@ -65,6 +65,11 @@ namespace MyLibrary.Tests
             tabs.SelectedTab = tabs.TabPages["tpRequest"];
             Ui.Call(form, "tsmValider_Click");
             Assert.Equal("z", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single()[0]);
+            // a value typed in the Variables tab is used when the query runs from there
+            tabs.SelectedTab = tabs.TabPages["tpVariable"];
+            Ui.Get<DataGridView>(form, "dgvVariable").Rows[0].Cells["VarValue"].Value = "2";
+            Ui.Call(form, "tsmValider_Click");
+            Assert.Equal("y", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single()[0]);
             editor.Text = "SELECT nom FROM t WHERE id = 2";
             Ui.Call(form, "tsmValider_Click");
             Assert.Equal("y", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single()[0]);
@@ -93,13 +98,13 @@ namespace MyLibrary.Tests
             Assert.Equal(2, rows);
             Assert.EndsWith("ORDER BY nom ASC", editor.Text);
             int built = 0;
-            editor.Text = "UPDATE t Set nom = 'x' Where (id = '1')";
+            editor.Text = "UPDATE t Set nom = 'x' Where (id = 1)";
             Ui.Answer(d => { built = Ui.Get<DataGridView>(d, "dataGridView1").Rows.Count; Ui.Get<Button>(d, "btnOK").PerformClick(); });
             Click("tsmExecTable");
             Ui.Answer(d => { rows = Ui.Get<DataGridView>(d, "dataGridView1").Rows.Count; Ui.Get<Button>(d, "btnOK").PerformClick(); });
             Click("explicitCreateSelectToolStripMenuItem");
             Assert.Equal(built, rows);
-            Assert.Equal("UPDATE t Set nom = 'x' Where (id = '1')", editor.Text);
+            Assert.Equal("UPDATE t Set nom = 'x' Where (id = 1)", editor.Text);
             editor.Text = "SELECT id, nom FROM t ORDER BY nom ASC";
 
             // a name typed in the Colonnes grid stays across the tabs
@@ -114,9 +119,12 @@ namespace MyLibrary.Tests
             Assert.Equal("libelle", names.Rows[1].Cells["nomChamp"].Value);
             Assert.Equal(new[] { "id", "libelle" }, form.VarRetour);
 
-            // Terminé closes the workbench shown as a dialog and hands back the current text
+            // Terminé closes the workbench shown as a dialog and hands back the current text, with the
+            // names and types given to it when their tabs were not opened
             using var dialog = new FrmCreateSQL { ActiverFournirConnexion = true };
             dialog.ParametresConnexions.Add(entry);
+            dialog.VarRetour.Add("ident");
+            dialog.VarType.Add("id", "Integer");
             Ui.Answer(d =>
             {
                 Ui.Get<MyRichTextCodeBox>(d, "txtQueryString").Text = "SELECT id FROM t";
@@ -125,6 +133,8 @@ namespace MyLibrary.Tests
             });
             dialog.ShowDialog();
             Assert.Equal("SELECT id FROM t", dialog.Requete);
+            Assert.Equal(new[] { "ident" }, dialog.VarRetour);
+            Assert.Equal("Integer", dialog.VarType["id"]);
         }
     }
 }

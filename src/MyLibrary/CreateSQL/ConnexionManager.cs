@@ -231,9 +231,7 @@ public class ConnexionManager
 
                 case "SQLSERVER":
                 case "SQLSERVERENCRYPTED":
-                    // The stored connection string itself is changed, so after one call the
-                    // encryption setting is gone for every later use of this connection.
-                    connex.ConnectionString = connex.ConnectionString.Replace(@";Encrypt=True", string.Empty);
+                    // The stored connection string goes as it is, encryption included.
                     DS = da.GetData_SqlServ(connex.ConnectionString, selectCommand, DS);
                     break;
 

@@ -1025,9 +1025,9 @@ namespace MyLibrary.CreateSQL
             }
             catch (Exception ex)
             {
-                // Clearing the remembered connection string means the next call no longer matches
-                // and loads again.
-                _currentConnectionold.ConnectionString = null;
+                // Forgetting the remembered connection means the next call no longer matches and
+                // loads again; the connection in the list keeps its string.
+                _currentConnectionold = new ConnexionSQL();
                 MessageBox.Show(ex.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -1370,6 +1370,8 @@ namespace MyLibrary.CreateSQL
             int indCnx = tscMultiConn.SelectedIndex;
             try
             {
+                // values typed in the Variables grid are kept before it is loaded again
+                tsmEnregVar_Click();
                 tsmChargerVar_Click();
 
                 //On vérifie que la requête contient Des variables et On les remplaces
@@ -1566,6 +1568,8 @@ namespace MyLibrary.CreateSQL
 
         private void EnregistrerVarType()
         {
+            // The Sql tab not opened leaves its grid empty: the types given stay.
+            if (dgvSql.RowCount == 0) return;
             VarType.Clear();
             for (int i = 0; i < dgvSql.RowCount; i++)
             {
@@ -1586,7 +1590,8 @@ namespace MyLibrary.CreateSQL
         private void EnregistrerVarRetour()
         {
             //On vérifie si la requête est un Select
-            if (reqManager.DetecterTypeRequete(reqManager.EpurerChaineCommentaire(txtQueryString.Text)) == "Select")
+            // The Colonnes tab not opened leaves its grid empty: the names given stay.
+            if (reqManager.DetecterTypeRequete(reqManager.EpurerChaineCommentaire(txtQueryString.Text)) == "Select" && dgvVarRetour.RowCount > 0)
             {
                 VarRetour.Clear();
                 for (int i = 0; i < dgvVarRetour.RowCount; i++)

@@ -82,6 +82,12 @@ namespace MyLibrary.CreateSQL
 		{
 			try
 			{
+				// without its second table and field the join is not complete: the dialog stays
+				if (this.NewJointure.Champ2 == null)
+				{
+					base.DialogResult = global::System.Windows.Forms.DialogResult.None;
+					return;
+				}
 				this.NewJointure.TypeJointure = this.typeJoint;
 				base.AcceptButton.DialogResult = global::System.Windows.Forms.DialogResult.OK;
 			}

@@ -249,6 +249,10 @@ namespace MyLibrary.CreateSQL
                 catch
                 {
                     MessageBox.Show("Les jointures de la requête n'ont pas pu être chargées. Seule la table principale est affichée.", "Attention", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    // the joins taken so far go too
+                    joins.Clear();
+                    OperationModeChange = false;
+                    RemoveReflexFields();
                     InitListOfFields();
                 }
             }

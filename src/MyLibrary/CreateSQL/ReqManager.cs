@@ -36,9 +36,8 @@ public class ReqManager
         RegexOptions.IgnoreCase | RegexOptions.Singleline);
     private static readonly Regex JoinCondition = new(@"^\s*(?<t1>" + Identifier + @")\.(?<c1>" + Identifier + @")\s*(?<op>\S+)\s*(?<t2>" + Identifier + @")\.(?<c2>" + Identifier + @")\s*$");
     private static readonly Regex Function = new(@"^(?<nom>\w+)\s*\((?<champ>.*)\)$", RegexOptions.Singleline);
-    // What FrmReqSelect quotes in a filter value, and what frmReqInsUpDel quotes in its values.
+    // What FrmReqSelect quotes in a filter value (frmReqInsUpDel quotes what is not a number).
     private static readonly Regex SelectNumber = new("\\b\\d[.,]?\\d*\\b");
-    private static readonly Regex InsUpDelNumber = new(@"^\d+(\.\d+)?$");
 
     // The keyword that FrmReqSelect writes for each join type, and the IS NULL clause some add
     // ({0} is Table1.Champ1, {1} Table2.Champ2).
@@ -245,7 +244,7 @@ public class ReqManager
             string op = Regex.Replace(m.Groups["op"].Value, @"\s+", " ");
             bool first = term.Type == "WHERE";
             string value = m.Groups["val"].Value;
-            bool quotedByBuilder = select ? !(first && op == "like") && SelectNumber.IsMatch(Inner(value)) : InsUpDelNumber.IsMatch(Inner(value));
+            bool quotedByBuilder = !select || !(first && op == "like") && SelectNumber.IsMatch(Inner(value));
             if (IsLiteral(value) && quotedByBuilder) value = Inner(value);
             filters.Add(new FiltreSQL(m.Groups["champ"].Value, op, value, first ? (select ? "WHERE" : "UPDATE") : "OR"));
         }
@@ -483,11 +482,11 @@ public class ReqManager
         return IsLiteral(value) ? value.Substring(1, value.Length - 2).Replace("''", "'") : value;
     }
 
-    /// <summary>A value as frmReqInsUpDel's grid holds it: the quotes it adds to numbers taken off.</summary>
+    /// <summary>A value as frmReqInsUpDel's grid holds it: the quotes it adds taken off.</summary>
     private static string GridValue(string value)
     {
         value = value.Trim();
-        return IsLiteral(value) && InsUpDelNumber.IsMatch(Inner(value)) ? Inner(value) : value;
+        return Inner(value);
     }
 
     #endregion

@@ -551,11 +551,11 @@ namespace MyLibrary.CreateSQL
                     if (row.Cells["Valeur"].Value != null)
                     {
                         _Valeur = row.Cells["Valeur"].Value.ToString();
-                        // Only values that look like numbers, such as 42 or 3.5, get quoted, and
-                        // only when the column type is not Numeric, Integer or BigInt. For
-                        // example, 42 in a text column becomes '42', while 42 in an Integer column
-                        // stays 42. Any other text is copied into the statement as typed.
-                        if (_regexNumber.IsMatch(_Valeur) && _Valeur != "NULL" && _Valeur != "&lt;Select a value or NULL&gt;" && _Valeur != "DEFAULT" && _Valeur != "CURRENT_TIMESTAMP")
+                        // Values that do not look like numbers, and are not NULL, DEFAULT or
+                        // CURRENT_TIMESTAMP, get quoted, unless the column type is Numeric,
+                        // Integer or BigInt. For example, abc in a text column becomes 'abc',
+                        // while 42 stays 42. In a numeric column the text is copied as typed.
+                        if (!_regexNumber.IsMatch(_Valeur) && _Valeur != "NULL" && _Valeur != "&lt;Select a value or NULL&gt;" && _Valeur != "DEFAULT" && _Valeur != "CURRENT_TIMESTAMP")
                         {
                             if (row.Cells["TypeColumn"].Value.ToString() != "Numeric" &&
                                    row.Cells["TypeColumn"].Value.ToString() != "Integer" &&
@@ -605,7 +605,7 @@ namespace MyLibrary.CreateSQL
                     if (row.Cells["Valeur"].Value != null)
                     {
                         _Valeur = row.Cells["Valeur"].Value.ToString();
-                        if (_regexNumber.IsMatch(_Valeur) && _Valeur != "NULL" && _Valeur != "&lt;Select a value or NULL&gt;" && _Valeur != "DEFAULT" && _Valeur != "CURRENT_TIMESTAMP")
+                        if (!_regexNumber.IsMatch(_Valeur) && _Valeur != "NULL" && _Valeur != "&lt;Select a value or NULL&gt;" && _Valeur != "DEFAULT" && _Valeur != "CURRENT_TIMESTAMP")
                         {
                             if (row.Cells["TypeColumn"].Value.ToString() != "Numeric" &&
                                    row.Cells["TypeColumn"].Value.ToString() != "Integer" &&
@@ -669,15 +669,15 @@ namespace MyLibrary.CreateSQL
                     }
 
                     _Valeur1 = row.Cells["Valeur1"].Value.ToString();
-                    // Values that look like numbers are quoted here whatever the column type.
-                    // Other values are copied as typed.
-                    if (_regexNumber.IsMatch(_Valeur1))
+                    // Values that do not look like numbers are quoted here whatever the column
+                    // type; numbers, and the two bounds of a Between, are copied as typed.
+                    if (!_regexNumber.IsMatch(_Valeur1) && row.Cells["Operateur1"].Value.ToString() != "Between")
                     {
                         _Valeur1 = "'" + _Valeur1.Replace("'", "''") + "'";
                     }
 
                     // Each criterion is written as (column operator value). For example, Id, >=
-                    // and 5 give (Id >= '5').
+                    // and 5 give (Id >= 5).
                     Txt = Txt + "(" + row.Cells["Column"].Value.ToString() + " " + row.Cells["Operateur1"].Value.ToString() + " " + _Valeur1 + ")";
                     _Cpt = _Cpt + 1;
 
@@ -693,7 +693,7 @@ namespace MyLibrary.CreateSQL
                 {
                     Txt = Txt + " AND ";
                     _Valeur1 = row.Cells["Valeur2"].Value.ToString();
-                    if (_regexNumber.IsMatch(_Valeur1))
+                    if (!_regexNumber.IsMatch(_Valeur1) && row.Cells["Operateur2"].Value.ToString() != "Between")
                     {
                         _Valeur1 = "'" + _Valeur1.Replace("'", "''") + "'";
                     }
@@ -1009,9 +1009,9 @@ namespace MyLibrary.CreateSQL
         /// <param name="e">event args</param>
         private void dataGridView1_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            // Clicks on the row header area give column index -1 and are skipped before the column
-            // lookup. An INSERT has no filters: its click only ticks the column.
-            if (TypeRequete != "INSERT" && e.ColumnIndex >= 0 && this.dataGridView1.Columns[e.ColumnIndex].Name == "ColumnUse")
+            // Clicks on the row header area give column index -1, and on the column header row
+            // index -1; both are skipped. An INSERT has no filters: its click only ticks the column.
+            if (TypeRequete != "INSERT" && e.ColumnIndex >= 0 && e.RowIndex >= 0 && this.dataGridView1.Columns[e.ColumnIndex].Name == "ColumnUse")
             {
                 RecursiveAddRow(dataGridView1.Rows[e.RowIndex].Cells["Column"].Value.ToString(), e.RowIndex);
             }

@@ -820,14 +820,14 @@ namespace MyLibrary.QuerySQL
         /// </summary>
         private void update_treeConnexionDSN()
         {
-            try
-            {
                 TreeNode parentnode;
                 TreeNode childnode;
                 cSQL cSQL;
                 bool boola;
 
+                // Each entry is loaded on its own, so one that fails leaves the others in place.
                 foreach (string strconnex in Connexion)
+                try
                 {
                     string strrdbms = cMyChaine.Extraitchaine(strconnex, 1, cConstCommande.SEPARATEUR);
                     switch (strrdbms)
@@ -975,12 +975,10 @@ namespace MyLibrary.QuerySQL
                             break;
                     }
                 }
-
-            }
-            catch (Exception E)
-            {
-                cMyTrace.TraceErreur(cConstCommande.ERR + E.ToString());
-            }
+                catch (Exception E)
+                {
+                    cMyTrace.TraceErreur(cConstCommande.ERR + E.ToString());
+                }
         }
         #endregion
 
