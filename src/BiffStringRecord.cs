@@ -59,14 +59,14 @@ sealed class BiffStringRecord : BiffRecordBase
 			case RecordType.Format:
 				{
 					index = ty + 5;
-					var flags = this.tz (3);
+					var flags = this.tz (4);
 					encoding = ((flags & 1) == 1) ? System.Text.Encoding.Unicode : System.Text.Encoding.Default;
-					flag52 = !((flags & 4) == 1);
+					flag52 = !((flags & 4) == 4);
 					if (!flag52)
 					{
 						index += 4;
 					}
-					flag52 = !((flags & 8) == 1);
+					flag52 = !((flags & 8) == 8);
 					if (!flag52)
 					{
 						index += 2;

@@ -560,6 +560,7 @@ internal sealed class ClipScope : IDisposable
         Region region = this.originalClip.Clone();
         region.Intersect(b);
         this.graphics.Clip = region;
+        region.Dispose();
     }
 
     public ClipScope(Graphics a, Region b)
@@ -569,6 +570,7 @@ internal sealed class ClipScope : IDisposable
         Region region = this.originalClip.Clone();
         region.Intersect(b);
         this.graphics.Clip = region;
+        region.Dispose();
     }
 
     protected void ReleaseResources(bool disposing)
@@ -581,6 +583,7 @@ internal sealed class ClipScope : IDisposable
         if (!flag)
         {
             this.graphics.Clip = this.originalClip;
+            this.originalClip.Dispose();
         }
         this.disposed = true;
     }

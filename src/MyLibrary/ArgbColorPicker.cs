@@ -151,7 +151,10 @@ namespace MyLibrary
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(ResourceStrings.wg(-1029269563), new Font(ResourceStrings.wg(-1029269538), 16, FontStyle.Bold), Brushes.Black, new Rectangle(0, 0, previewPanel.Width, previewPanel.Height), format);
+            using (Font font = new Font(ResourceStrings.wg(-1029269538), 16, FontStyle.Bold))
+                graphics.DrawString(ResourceStrings.wg(-1029269563), font, Brushes.Black, new Rectangle(0, 0, previewPanel.Width, previewPanel.Height), format);
+            graphics.Dispose();
+            format.Dispose();
 
         }
         private void SetColor(int alfa, int red, int green, int blue)

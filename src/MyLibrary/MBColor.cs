@@ -120,11 +120,10 @@ namespace MyLibrary
             Color result;
             if (saturation == 0)
             {
-                // A gray result uses the three-argument FromArgb, so it is always opaque whatever
-                // alpha holds.
+                // A gray result keeps alpha, as the coloured one does.
                 f = (int)(255 * h);
                 red = green = blue = f;
-                result = Color.FromArgb(red, green, blue);
+                result = Color.FromArgb(alpha, red, green, blue);
             }
             else
             {
@@ -180,8 +179,8 @@ namespace MyLibrary
             }
             set
             {
-                // The cap of 310 keeps the sector index in GetColor at 5 or below.
-                hue = Math.Min(value, 310);
+                // The cap of 359 keeps the sector index in GetColor at 5 or below.
+                hue = Math.Min(value, 359);
                 hue = Math.Max(Hue, 0);
             }
         }
@@ -214,7 +213,7 @@ namespace MyLibrary
 
         /// <summary>
         /// Writes the fields directly, so the setters' clamps do not apply, and GetHue can yield
-        /// values above 310.
+        /// values above 359.
         /// </summary>
         private void UpdateHsv()
         {

@@ -251,6 +251,7 @@ namespace MyLibrary
       // Supprimer la valeur
       m_htListeIndiceImageList.Remove(_iIndiceItem);
       m_htListeIndiceFont.Remove(_iIndiceItem);
+      (m_htListeIndiceForeColor[_iIndiceItem] as SolidBrush)?.Dispose();
       m_htListeIndiceForeColor.Remove(_iIndiceItem);
       m_htListeIndiceTag.Remove(_iIndiceItem);
       // Supprimer et deplacer les indices
@@ -556,6 +557,8 @@ namespace MyLibrary
       }
       else
       {
+        // The brush stored for this item is released before it is removed or replaced.
+        ((SolidBrush)m_htListeIndiceForeColor[_iIndiceItem]).Dispose();
         if (_cColor == System.Drawing.Color.Empty)
         {
           m_htListeIndiceForeColor.Remove(_iIndiceItem);
@@ -589,6 +592,7 @@ namespace MyLibrary
       // All four tables are cleared together with Items, so no stale keys are left to attach to
       // items added later.
       Items.Clear();
+      foreach (SolidBrush brush in m_htListeIndiceForeColor.Values) brush.Dispose();
       m_htListeIndiceForeColor.Clear();
       m_htListeIndiceFont.Clear();
       m_htListeIndiceImageList.Clear();
@@ -707,7 +711,7 @@ namespace MyLibrary
         if (m_htListeIndiceImageList[e.Index] != null)
         {
           // The text rectangle is moved to the right of the image, one pixel past its width.
-          r.X = m_objImageList.ImageSize.Width + 1;
+          r.X = e.Bounds.X + m_objImageList.ImageSize.Width + 1;
           m_objImageList.Draw(e.Graphics, e.Bounds.X, e.Bounds.Y, (int)m_htListeIndiceImageList[e.Index]);
           e.Graphics.DrawString(sNumber + Items[e.Index].ToString(), fItem, objBrush, r);
         }
@@ -726,7 +730,9 @@ namespace MyLibrary
     /// <param name="e">Paramétre de l'évenement</param>
     protected override void OnSizeChanged(EventArgs e)
     {
-      // Repaints on resize, because wrapped text and the 15-pixel margin depend on the width.
+      // Repaints on resize, because wrapped text and the 15-pixel margin depend on the width;
+      // wrapped rows are measured again for the new width.
+      if (m_bMultiligne) this.RefreshItems();
       this.Invalidate();
       base.OnSizeChanged(e);
     }
@@ -758,6 +764,12 @@ namespace MyLibrary
     /// <param name="disposing"></param>
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+      {
+        m_objDefaultForeColorBrush.Dispose();
+        m_objDefaultForeColorBrushSel.Dispose();
+        foreach (SolidBrush brush in m_htListeIndiceForeColor.Values) brush.Dispose();
+      }
       base.Dispose(disposing);
     }
     #endregion Méthodes Surchargées

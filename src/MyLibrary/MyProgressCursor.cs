@@ -53,6 +53,7 @@ namespace MyLibrary
             if (!e.Handled)
                 e.DrawDefault();
 
+            g.Dispose();
             return bmp;
         }
         private void OnCustomDrawCursorEvent(CursorPaintEventArgs e)
@@ -69,6 +70,7 @@ namespace MyLibrary
             // A hotspot of (16,16) is the centre of the 32x32 bitmap, so the ring is centred on
             // the pointer position.
             SetCursor(GetCursor(prog, new Point(16, 16)));
+            prog.Dispose();
 
             Cursor.Current = CurrentCursor;
         }
@@ -218,10 +220,11 @@ namespace MyLibrary
                 // there.
                 Graphics.FillPie(FillPen, rect, 0, angleProgression);
 
-                Graphics.FillEllipse(new SolidBrush(Color.White), rect2);
+                Graphics.FillEllipse(Brushes.White, rect2);
                 Graphics.DrawEllipse(BorderPen, rect2);
 
                 Graphics.DrawString(text, font, FillPen, textLocation);
+                font.Dispose();
             }
         }
     }

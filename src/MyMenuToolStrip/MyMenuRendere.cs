@@ -58,8 +58,10 @@ namespace MyMenuToolStrip
                 lgbItemBackground.InterpolationColors = sRedBlend;
 
                 graph.FillPath(lgbItemBackground, path);
-                graph.DrawPath(new Pen(StrokeColor), path);
+                using (Pen pen = new Pen(StrokeColor))
+                    graph.DrawPath(pen, path);
                 lgbItemBackground.Dispose();
+                path.Dispose();
 
             }
             else
@@ -76,9 +78,8 @@ namespace MyMenuToolStrip
             {
                 sHeight = e.Item.Height - (sTop * 2);
                 sWidth = (Int32)(System.Convert.ToDouble(sHeight) / e.Image.Height * e.Image.Width);
+                e.Graphics.DrawImage(e.Image, new Rectangle(sLeft, sTop, sWidth, sHeight));
             }
-
-            e.Graphics.DrawImage(e.Image, new Rectangle(sLeft, sTop, sWidth, sHeight));
         }
 
         /// <summary>

@@ -42,6 +42,7 @@ namespace MySystemHotKey
                 this.m_HotKeys.Add(c, key);
                 return true;
             }
+            HotKeyNative.GlobalDeleteAtom(c);
             return false;
         }
 
@@ -94,6 +95,12 @@ namespace MySystemHotKey
         public void RemoveAllKeys()
         {
             this.removeAllKeys();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            this.removeAllKeys();
+            base.Dispose(disposing);
         }
 
 

@@ -109,6 +109,9 @@ namespace MyLibrary.Tests
                 item.Select();
                 // the selected item has the renderer's gold background
                 Assert.Contains(Pixels(Draw(strip), item.Bounds), p => p.R == 255 && p.G > 200 && p.B < 100);
+                // an item without an image draws none
+                using var g = Graphics.FromImage(new Bitmap(10, 10));
+                strip.Renderer.DrawItemImage(new ToolStripItemImageRenderEventArgs(g, item, null, Rectangle.Empty));
             }
         }
 
@@ -160,6 +163,19 @@ namespace MyLibrary.Tests
             var drawn = Draw(list);
             foreach (int i in new[] { 0, 2 })
                 Assert.Contains(Pixels(drawn, list.GetItemRectangle(i)), p => p.ToArgb() == list.GetColor(i).ToArgb());
+
+            // scrolled to the side, an item's text still follows its image
+            var shifted = new Bitmap(300, 20);
+            using (var g = Graphics.FromImage(shifted))
+                Ui.Call(list, "OnDrawItem", new DrawItemEventArgs(g, list.Font, new Rectangle(40, 0, 250, 20), 0, DrawItemState.None));
+            Assert.DoesNotContain(Pixels(shifted, new Rectangle(0, 0, 57, 20)), p => p.ToArgb() == Color.Green.ToArgb());
+            Assert.Contains(Pixels(shifted, new Rectangle(57, 0, 243, 20)), p => p.ToArgb() == Color.Green.ToArgb());
+
+            // wrapped rows are measured again when the list gets wider
+            list.ItemAdd("une ligne assez longue pour passer sur plusieurs lignes", Color.Blue);
+            int tall = list.GetItemHeight(3);
+            list.Width = 600;
+            Assert.True(list.GetItemHeight(3) < tall, list.GetItemHeight(3) + " " + tall);
         }
 
         [Fact]
@@ -171,6 +187,10 @@ namespace MyLibrary.Tests
             Assert.Equal(Color.FromArgb(255, 191, 255, 127), colour.GetColor());
             colour.SetBrightness(50);
             Assert.Equal(50, colour.Brightness);
+            // the hues past 310 are reached, and a gray keeps its alpha
+            colour.Hue = 330; colour.Saturation = 100; colour.Brightness = 100;
+            Assert.Equal(Color.FromArgb(255, 255, 0, 127), colour.GetColor());
+            Assert.Equal(Color.FromArgb(128, 127, 127, 127), new MBColor(128, 0, 0, 50).GetColor());
         }
     }
 }

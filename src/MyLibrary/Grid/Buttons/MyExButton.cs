@@ -227,6 +227,7 @@ namespace MyLibrary.Grid.Buttons
                     }
                     else
                     {
+                        mButtonImage?.Dispose();
                         mButtonImage = null;
                     }
                     Invalidate();
@@ -333,6 +334,17 @@ namespace MyLibrary.Grid.Buttons
             hoverTimer.Interval = 15;
             fadeTimer.Tick += new EventHandler(FadeStep);
             fadeTimer.Interval = 15;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                hoverTimer.Dispose();
+                fadeTimer.Dispose();
+                mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -443,6 +455,7 @@ namespace MyLibrary.Grid.Buttons
 
         private void createButtonImage()
         {
+            mButtonImage?.Dispose();
             mButtonImage = new Bitmap(image);
 
             Graphics g = Graphics.FromImage(mButtonImage);
