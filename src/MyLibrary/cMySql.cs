@@ -412,7 +412,8 @@ namespace MyLibrary
                         cmd.Parameters["@" + c.champ].Value = c.value;
                     }
                     cmd.ExecuteNonQuery();
-                    return (DbCommand)cmd;
+                    // a copy outlives the command that the using block disposes
+                    return (DbCommand)cmd.Clone();
                 }
             }
             catch (Exception e)
