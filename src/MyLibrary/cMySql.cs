@@ -18,7 +18,7 @@ namespace MyLibrary
         private MySqlTransaction tr;
         private MySqlDataAdapter da;
         private DataSet ds;
-        private string run;
+        private string ErreurSQL;
 
         public cMySQL() { }
 
@@ -32,8 +32,8 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = "cMySQL.Connect error " + e.Message;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = "cMySQL.Connect error " + e.Message;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -64,8 +64,8 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = "cMySQL.Connect error " + e.Message;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = "cMySQL.Connect error " + e.Message;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -94,8 +94,8 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = "cMySQL.SQLClose error " + e.Message;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = "cMySQL.SQLClose error " + e.Message;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -111,15 +111,15 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " : Select line error. Line " + l;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " : Select line error. Line " + l;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
 
         public override bool SQLSelect(string sql)
         {
-            run = string.Empty;
+            ErreurSQL = string.Empty;
             this.Nbligne = 0;
             MySqlDataAdapter adapter;
             try
@@ -132,22 +132,22 @@ namespace MyLibrary
                 adapter = new MySqlDataAdapter(sql, this.con);
                 adapter.Fill(ds);
                 // Tables[0] throws if the statement returns no result set. That case is caught and
-                // returns false, with the message in run.
+                // returns false, with the message in ErreurSQL.
                 this.Nbligne = ds.Tables[0].Rows.Count;
                 this.ligne = 0;
                 return true;
             }
             catch (Exception e)
             {
-                run = e.Message + " - Sql : " + sql;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - Sql : " + sql;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
 
         public override bool SQLSelect(string sql, bool connect)
         {
-            run = string.Empty;
+            ErreurSQL = string.Empty;
             Nbligne = 0;
             try
             {
@@ -166,14 +166,14 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " - Sql : " + sql;
+                ErreurSQL = e.Message + " - Sql : " + sql;
                 return false;
             }
         }
 
         public override bool SQLSelect(string sql, DataSet ds)
         {
-            run = string.Empty;
+            ErreurSQL = string.Empty;
             Nbligne = 0;
             try
             {
@@ -188,15 +188,15 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " - Sql : " + sql;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - Sql : " + sql;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
 
         public override bool SQLSelect(string sql, DataSet ds, string name)
         {
-            run = string.Empty;
+            ErreurSQL = string.Empty;
             Nbligne = 0;
             try
             {
@@ -208,15 +208,15 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " - Sql : " + sql;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - Sql : " + sql;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
 
         public override object SQLRead(int col)
         {
-            run = string.Empty;
+            ErreurSQL = string.Empty;
             try
             {
                 object val = null;
@@ -238,8 +238,8 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = "Invalid data in the column " + col.ToString() + ". Error " + e.Message;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = "Invalid data in the column " + col.ToString() + ". Error " + e.Message;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return null;
             }
         }
@@ -302,8 +302,8 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " - SQL : " + sql;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - SQL : " + sql;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -311,21 +311,21 @@ namespace MyLibrary
         public override DbCommand SQLExe(string sql)
         {
             DbCommand cmdClone;
-            run = string.Empty;
+            ErreurSQL = string.Empty;
             try
             {
                 MySqlCommand cmd = con.CreateCommand();
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 // A clone of the executed command is returned. On failure, null is returned and
-                // the message is in run.
+                // the message is in ErreurSQL.
                 cmdClone = (DbCommand)cmd.Clone();
                 return cmdClone;
             }
             catch (Exception e)
             {
-                run = e.Message + " - Sql : " + sql;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - Sql : " + sql;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return null;
             }
         }
@@ -335,7 +335,7 @@ namespace MyLibrary
             string sqlCol;
             string sqlVal;
             MySqlCommand cmd;
-            string _run = string.Empty;
+            string sqlText = string.Empty;
             int i;
 
             try
@@ -362,15 +362,15 @@ namespace MyLibrary
 
 
                     cmd.CommandText = "INSERT INTO " + TableName + " (" + sqlCol + ") VALUES (" + sqlVal + ")";
-                    _run = cmd.CommandText;
+                    sqlText = cmd.CommandText;
                     cmd.ExecuteNonQuery();
                     return true;
                 }
             }
             catch (Exception e)
             {
-                run = e.Message + " - SQL : " + _run;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - SQL : " + sqlText;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -378,7 +378,7 @@ namespace MyLibrary
         public override DbCommand SQLInsertBuild(string TableName, List<champs2> champsList)
         {
             MySqlCommand cmd;
-            run = "";
+            ErreurSQL = "";
             try
             {
                 cmd = con.CreateCommand();
@@ -403,7 +403,7 @@ namespace MyLibrary
                     sqlCol = sqlCol + " ";
                     sqlVal = sqlVal + " ";
                     cmd.CommandText = "INSERT INTO " + TableName + " (" + sqlCol + ") VALUES (" + sqlVal + ")";
-                    run = cmd.CommandText;
+                    ErreurSQL = cmd.CommandText;
                     foreach (champs2 c in champsList)
                     {
                         // Values are assigned only after CommandText is built, so the command
@@ -418,10 +418,10 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " - SQL : " + run;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - SQL : " + ErreurSQL;
+                cMyTrace.TraceErreur(ErreurSQL);
                 cmd = null;
-                return (DbCommand)cmd;
+                return cmd;
             }
         }
 
@@ -432,7 +432,7 @@ namespace MyLibrary
                 foreach (champs c in champsList)
                 {
                     // Each field must match a parameter created by SQLInsertBuild. An unknown name
-                    // throws, and the error is recorded in run.
+                    // throws, and the error is recorded in ErreurSQL.
                     cmd.Parameters["@" + c.champ].Value = c.value;
                 }
                 cmd.ExecuteNonQuery();
@@ -440,8 +440,8 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message + " - SQL " + cmd?.CommandText;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - SQL " + cmd?.CommandText;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -450,7 +450,7 @@ namespace MyLibrary
         {
             string sql;
             MySqlCommand cmd;
-            string _run = string.Empty;
+            string sqlText = string.Empty;
             int i;
 
             try
@@ -478,15 +478,15 @@ namespace MyLibrary
                     {
                         cmd.CommandText = "UPDATE " + TableName + " SET " + sql + " WHERE " + condition;
                     }
-                    _run = cmd.CommandText;
+                    sqlText = cmd.CommandText;
                     cmd.ExecuteNonQuery();
                     return true;
                 }
             }
             catch (Exception e)
             {
-                run = e.Message + " - SQL : " + _run;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - SQL : " + sqlText;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -507,8 +507,8 @@ namespace MyLibrary
             }
             catch (Exception e)
             {
-                run = e.Message;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -516,7 +516,7 @@ namespace MyLibrary
         public override bool SQLDelete(string TableName, string condition)
         {
             MySqlCommand cmd;
-            string _run = string.Empty;
+            string sqlText = string.Empty;
             try
             {
                 cmd = con.CreateCommand();
@@ -531,15 +531,15 @@ namespace MyLibrary
                     {
                         cmd.CommandText = "DELETE FROM " + TableName + " WHERE " + condition;
                     }
-                    _run = cmd.CommandText;
+                    sqlText = cmd.CommandText;
                     cmd.ExecuteNonQuery();
                     return true;
                 }
             }
             catch (Exception e)
             {
-                run = e.Message + " - SQL : " + _run;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - SQL : " + sqlText;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return false;
             }
         }
@@ -551,7 +551,7 @@ namespace MyLibrary
 
         public override object SQLRead(string sql)
         {
-            run = string.Empty;
+            ErreurSQL = string.Empty;
             try
             {
                 MySqlCommand cmd = new MySqlCommand(sql, con);
@@ -561,8 +561,8 @@ namespace MyLibrary
                 return cmd.ExecuteScalar();
             }
             catch (Exception e) { 
-                run = e.Message + " - Sql : " + sql;
-                cMyTrace.TraceErreur(run);
+                ErreurSQL = e.Message + " - Sql : " + sql;
+                cMyTrace.TraceErreur(ErreurSQL);
                 return null;
             }
         }
@@ -646,9 +646,9 @@ namespace MyLibrary
 
         public override string SQLErreur()
         {
-            // This returns the text of the last recorded error. Several methods clear run on
+            // This returns the text of the last recorded error. Several methods clear ErreurSQL on
             // entry, so the value reflects the latest of those calls.
-            return run;
+            return ErreurSQL;
         }
     }
 }

@@ -433,7 +433,7 @@ namespace MyLibrary
                         cmd.Transaction = tran;
                     }
                     cmd.ExecuteNonQuery();
-                    return (DbCommand)cmd.Clone();
+                    return cmd.Clone();
                 }
                 finally
                 {
