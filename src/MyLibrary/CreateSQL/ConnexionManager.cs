@@ -36,8 +36,7 @@ public class ConnexionManager
 
             Model = dbService.GetDbObjectModel(currentConnex.ConnectionString);
 
-            var loadDatabaseDetails = Erreur.No;
-            return loadDatabaseDetails;
+            return Erreur.No;
         }
         catch (Exception ex)
         {
@@ -245,8 +244,7 @@ public class ConnexionManager
                     break;
             }
 
-            var getSelectQueryAlterableResult = Erreur.No;
-            return getSelectQueryAlterableResult;
+            return Erreur.No;
         }
         catch (Exception ex)
         {
@@ -317,8 +315,7 @@ public class ConnexionManager
                     break;
             }
 
-            var submitChangesToDb = Erreur.No;
-            return submitChangesToDb;
+            return Erreur.No;
         }
         catch (Exception ex)
         {
@@ -424,13 +421,11 @@ public class ConnexionManager
         {
             // Any exception from the test connection is turned into a fixed failure message, so
             // its details are not returned.
-            var monoConnect = "SQLOLEDB" + cConstCommande.SEPARATEUR + sql.sqloledbWin();
-            return monoConnect;
+            return "SQLOLEDB" + cConstCommande.SEPARATEUR + sql.sqloledbWin();
         }
         catch
         {
-            var monoConnect = "Connexion impossible";
-            return monoConnect;
+            return "Connexion impossible";
         }
     }
 }

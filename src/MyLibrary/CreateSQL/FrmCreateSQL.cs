@@ -1100,9 +1100,8 @@ namespace MyLibrary.CreateSQL
                 // This replaces the text set in the constructor above, so the node shows the
                 // column's full name and type summary. Name still holds the raw column name, which
                 // drag and drop reads.
-                columnNode.Text = GetColumnToolTipText1(column);
-                string GetTolTip = GetColumnToolTipText(table, column);
-                columnNode.ToolTipText = GetTolTip;
+                columnNode.Text = GetColumnNodeText(column);
+                columnNode.ToolTipText = GetColumnToolTipText(table, column);
 
                 tableNode.Nodes.Add(columnNode);
             }
@@ -1144,8 +1143,7 @@ namespace MyLibrary.CreateSQL
             databasesNode.Nodes.Add(tnTables);
             databasesNode.Nodes.Add(tnViews);
 
-            TreeNode temp = databasesNode;
-            return temp;
+            return databasesNode;
         }
 
         public ContextMenuStrip TableMenu
@@ -1194,17 +1192,16 @@ namespace MyLibrary.CreateSQL
             return temp;
         }
 
-        private string GetColumnToolTipText1(DbModelColumn column)
+        private string GetColumnNodeText(DbModelColumn column)
         {
 
-            string sound = string.Empty;
+            string suffix = string.Empty;
             if (column.ForeignKeyReference == null)
             {
-                sound = "";
+                suffix = "";
             }
 
-            string temp = column.FullName + "        (" + column.DbType.Summary + sound + ")";
-            return temp;
+            return column.FullName + "        (" + column.DbType.Summary + suffix + ")";
         }
         #endregion
 
@@ -1241,18 +1238,17 @@ namespace MyLibrary.CreateSQL
 
             if (txtQueryString.Text == string.Empty)
             {
-                tsmExecTable_Click2();
+                DesactiverExecution();
             }
             else
             {
-                tsmExecTable_Click1();
+                ActiverExecution();
             }
         }
 
         public string ChaineConnexion()
         {
-            string retour = ListeConnexions.serialiserString();
-            return retour;
+            return ListeConnexions.serialiserString();
         }
         public void ChaineConnexion(string valeur)
         {
@@ -1665,7 +1661,7 @@ namespace MyLibrary.CreateSQL
             explicitCreateSelectToolStripMenuItem1.Enabled = false;
         }
 
-        private void tsmExecTable_Click1()
+        private void ActiverExecution()
         {
             tsmExecTable.Enabled = true;
             tsmExecTable2.Enabled = true;
@@ -1673,7 +1669,7 @@ namespace MyLibrary.CreateSQL
             exécuterLaRequêteToolStripMenuItem1.Enabled = true;
         }
 
-        private void tsmExecTable_Click2()
+        private void DesactiverExecution()
         {
             tsmExecTable.Enabled = false;
             tsmExecTable2.Enabled = false;
@@ -2013,11 +2009,11 @@ namespace MyLibrary.CreateSQL
         {
             if (txtQueryString.Text == "")
             {
-                tsmExecTable_Click2();
+                DesactiverExecution();
             }
             else
             {
-                tsmExecTable_Click1();
+                ActiverExecution();
             }
         }
 

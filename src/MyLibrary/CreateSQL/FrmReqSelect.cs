@@ -922,8 +922,7 @@ namespace MyLibrary.CreateSQL
             // Requete is updated as a side effect. OK relies on this when the SQL tab is not
             // active.
             Requete = command + from + clause + CarryOne;
-            string query = Requete;
-            return query;
+            return Requete;
         }
 
         #endregion

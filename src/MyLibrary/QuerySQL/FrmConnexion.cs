@@ -136,12 +136,12 @@ namespace MyLibrary.QuerySQL
                         t3.ImageIndex = 7; t3.SelectedImageIndex = 7;
                         break;
                     case "oledb, le plus puissant des ADO DB":
-                        ProcessStartInfo startInfo27 = new ProcessStartInfo();
-                        startInfo27.FileName = "http://www.easysoft.com/products/data_access/odbc_bridge/index.html";
-                        startInfo27.UseShellExecute = true;
+                        ProcessStartInfo startInfo = new ProcessStartInfo();
+                        startInfo.FileName = "http://www.easysoft.com/products/data_access/odbc_bridge/index.html";
+                        startInfo.UseShellExecute = true;
                         // With UseShellExecute, the address opens in the default browser instead
                         // of being run as a program.
-                        Process.Start(startInfo27);
+                        Process.Start(startInfo);
                         break;
                     case "SQL Server":
                         // The entry is built from the dialog's properties after it closes,
@@ -483,10 +483,10 @@ namespace MyLibrary.QuerySQL
         {
             if (e.Node.Text == "oledb, le plus puissant des ADO DB")
             {
-                ProcessStartInfo startInfo25 = new ProcessStartInfo();
-                startInfo25.FileName = "http://www.easysoft.com/products/data_access/odbc_bridge/index.html";
-                startInfo25.UseShellExecute = true;
-                Process p = Process.Start(startInfo25);
+                ProcessStartInfo startInfo = new ProcessStartInfo();
+                startInfo.FileName = "http://www.easysoft.com/products/data_access/odbc_bridge/index.html";
+                startInfo.UseShellExecute = true;
+                Process p = Process.Start(startInfo);
                 p.WaitForExit();
                 if (p.HasExited)
                 {

@@ -13,22 +13,17 @@ namespace MyLibrary.QuerySQL.Shema {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
-                global::System.Resources.ResourceManager created, result;
-                bool exists = !object.ReferenceEquals(resourceMan, null);
-                if (!exists) {
-                    created = new global::System.Resources.ResourceManager(global::ResourceStrings.wg(-1029291852), typeof(ImagesData).Assembly);
-                    resourceMan = created;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager(global::ResourceStrings.wg(-1029291852), typeof(ImagesData).Assembly);
                 }
-                result = resourceMan;
-                return result;
+                return resourceMan;
             }
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                global::System.Globalization.CultureInfo culture = resourceCulture;
-                return culture;
+                return resourceCulture;
             }
             set {
                 resourceCulture = value;
