@@ -19,36 +19,36 @@ namespace Mylibrary.Excel
 abstract class BiffRecordBase
 {
 	/// <summary>The raw buffer.</summary>
-	protected readonly byte[] tw;
+	protected readonly byte[] buffer;
 	/// <summary>The offset of the record's data in the raw buffer.</summary>
-	protected readonly int ty;
+	protected readonly int dataOffset;
 	protected readonly Mylibrary.Excel.ExcelBinaryReader owner;
 
 	protected BiffRecordBase(byte[] raw, uint pos, Mylibrary.Excel.ExcelBinaryReader owner)
 	{
-		tw = raw;
-		ty = (int)pos + 4;
+		buffer = raw;
+		dataOffset = (int)pos + 4;
 		this.owner = owner;
 	}
 
 	/// <summary>The record id.</summary>
-	protected RecordType dqp() { return (RecordType)BitConverter.ToUInt16(tw, ty - 4); }
+	protected RecordType ReadRecordType() { return (RecordType)BitConverter.ToUInt16(buffer, dataOffset - 4); }
 
 	/// <summary>The size of the record's data.</summary>
-	protected ushort dqq() { return BitConverter.ToUInt16(tw, ty - 2); }
+	protected ushort ReadDataSize() { return BitConverter.ToUInt16(buffer, dataOffset - 2); }
 
-	protected byte tz(int offset) { return tw[ty + offset]; }
+	protected byte ReadByte(int offset) { return buffer[dataOffset + offset]; }
 
-	protected byte[] tz(int offset, int count)
+	protected byte[] ReadBytes(int offset, int count)
 	{
 		var bytes = new byte[count];
-		Buffer.BlockCopy(tw, ty + offset, bytes, 0, count);
+		Buffer.BlockCopy(buffer, dataOffset + offset, bytes, 0, count);
 		return bytes;
 	}
 
-	protected ushort dqs(int offset) { return BitConverter.ToUInt16(tw, ty + offset); }
+	protected ushort ReadUInt16(int offset) { return BitConverter.ToUInt16(buffer, dataOffset + offset); }
 
-	protected uint dqt(int offset) { return BitConverter.ToUInt32(tw, ty + offset); }
+	protected uint ReadUInt32(int offset) { return BitConverter.ToUInt32(buffer, dataOffset + offset); }
 }
 
 /// <summary>
@@ -80,10 +80,10 @@ enum XfKind : ushort
 static class NumberHelper
 {
 	/// <summary>Whether the encoding writes one byte a character.</summary>
-	public static bool tg(Encoding encoding) { return encoding.IsSingleByte; }
+	public static bool IsSingleByte(Encoding encoding) { return encoding.IsSingleByte; }
 
 	/// <summary>The double whose bits these are.</summary>
-	public static double tg(long bits) { return BitConverter.Int64BitsToDouble(bits); }
+	public static double Int64BitsToDouble(long bits) { return BitConverter.Int64BitsToDouble(bits); }
 }
 
 static class ExcelVersion
@@ -106,8 +106,8 @@ sealed class RecordWriter
 		this.length = length;
 	}
 
-	public long dqo() { return offset; }
-	public int ua() { return length; }
+	public long Offset() { return offset; }
+	public int Length() { return length; }
 }
 
 /// <summary>
@@ -124,8 +124,8 @@ sealed class WorkbookStream
 		this.sectorSize = sectorSize;
 	}
 
-	public int don() { return sectorSize; }
-	public Stream dop() { return stream; }
+	public int SectorSize() { return sectorSize; }
+	public Stream GetStream() { return stream; }
 }
 
 /// <summary>The owner of the stream cache that a sector index reads through.</summary>

@@ -31,14 +31,14 @@ sealed class BiffStringRecord : BiffRecordBase
 	public ushort ReadCharCount()
 	{
 		ushort val;
-		RecordType type = dqp();
+		RecordType type = ReadRecordType();
 		if (type == RecordType.FormatV23)
 		{
-			val = this.tz (0);
+			val = this.ReadByte (0);
 		}
 		else
 		{
-			val = dqs(2);
+			val = ReadUInt16(2);
 		}
 		return val;
 	}
@@ -51,15 +51,15 @@ sealed class BiffStringRecord : BiffRecordBase
 		bool flag52 = !(text == null);
 		if (!flag52)
 		{
-			var type = dqp ();
+			var type = ReadRecordType ();
 			switch (type) {
 			case RecordType.FormatV23:
-				text = encoding.GetString (tw, ty + 1, this.ReadCharCount());
+				text = encoding.GetString (buffer, dataOffset + 1, this.ReadCharCount());
 				break;
 			case RecordType.Format:
 				{
-					index = ty + 5;
-					var flags = this.tz (4);
+					index = dataOffset + 5;
+					var flags = this.ReadByte (4);
 					encoding = ((flags & 1) == 1) ? System.Text.Encoding.Unicode : System.Text.Encoding.Default;
 					flag52 = !((flags & 4) == 4);
 					if (!flag52)
@@ -71,7 +71,7 @@ sealed class BiffStringRecord : BiffRecordBase
 					{
 						index += 2;
 					}
-					text = encoding.IsSingleByte ? encoding.GetString (tw, index, this.ReadCharCount()) : encoding.GetString (tw, index, this.ReadCharCount() * 2);
+					text = encoding.IsSingleByte ? encoding.GetString (buffer, index, this.ReadCharCount()) : encoding.GetString (buffer, index, this.ReadCharCount() * 2);
 					break;
 				}
 			}
@@ -83,14 +83,14 @@ sealed class BiffStringRecord : BiffRecordBase
 	public ushort ReadShortLength()
 	{
 		ushort val;
-		RecordType type = dqp();
+		RecordType type = ReadRecordType();
 		if (type == RecordType.FormatV23)
 		{
 			val = 0;
 		}
 		else
 		{
-			val = dqs (0);
+			val = ReadUInt16 (0);
 		}
 		return val;
 	}

@@ -29,11 +29,11 @@ sealed class BlockOffsetIndex
 		this.source = source;
 		sectorCount = sectorIds.Count;
 
-		streamContainerLength = source.don();//adjust
+		streamContainerLength = source.SectorSize();//adjust
 		if (streamContainerLength <= 0)
 			throw new ArgumentException("invalid sector size");
 		byte[] buffer = new byte[streamContainerLength];
-		Stream sourceStream = source.dop();
+		Stream sourceStream = source.GetStream();
 		long chainLength = (long)streamContainerLength * sectorCount;
 		if (chainLength > sourceStream.Length || chainLength > int.MaxValue)
 			throw new ArgumentException("indexed beyond file length");

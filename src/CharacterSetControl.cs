@@ -148,8 +148,8 @@ sealed class CharacterSetControl : Control
 		if (!flag52)
 		{
 			CellClickEventArgs args = new CellClickEventArgs ();
-			args.aei (PointToScreen (e.Location));
-			args.aei (this.SelectedIndex());
+			args.Location (PointToScreen (e.Location));
+			args.Index (this.SelectedIndex());
 			mouseSelected (this, args);
 		}
 	}

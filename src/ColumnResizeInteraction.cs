@@ -33,9 +33,9 @@ sealed class ColumnResizeInteraction : TreeInteraction
 	}
 
 	private void FinishResize() {
-		TreeView().cqj ();
-		TreeView().cqk ();
-		TreeView().cpz (column);
+		TreeView().EndInteraction ();
+		TreeView().FullUpdate ();
+		TreeView().OnColumnWidthChanged (column);
 	}
 
 	public override bool HandleMouseMove(MouseEventArgs e) {
@@ -43,7 +43,7 @@ sealed class ColumnResizeInteraction : TreeInteraction
 		var vx_16 = e.Location;
 		num += vx_16.X - startLocation.X;
 		column.Width = Math.Max (10, num);
-		TreeView().cql ();
+		TreeView().UpdateView ();
 		return true;
 	}
 

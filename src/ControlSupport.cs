@@ -10,8 +10,8 @@ sealed class CellClickEventArgs : EventArgs
 	private Point location;
 	private int index;
 
-	public void aei(Point screenLocation) { location = screenLocation; }
-	public void aei(int cellIndex) { index = cellIndex; }
+	public void Location(Point screenLocation) { location = screenLocation; }
+	public void Index(int cellIndex) { index = cellIndex; }
 }
 
 /// <summary>
@@ -29,20 +29,20 @@ namespace MyLibrary.MyTreeView
 	internal class MyTreeViewAdv : Control
 	{
 		/// <summary>Ends the interaction in progress.</summary>
-		internal void cqj() { }
+		internal void EndInteraction() { }
 
 		/// <summary>Lays the tree out again and repaints it.</summary>
-		internal void cqk()
+		internal void FullUpdate()
 		{
 			PerformLayout();
 			Invalidate();
 		}
 
 		/// <summary>Tells the tree that a column's width changed.</summary>
-		internal void cpz(TreeColumn column) { }
+		internal void OnColumnWidthChanged(TreeColumn column) { }
 
 		/// <summary>Repaints the tree.</summary>
-		internal void cql() { Invalidate(); }
+		internal void UpdateView() { Invalidate(); }
 	}
 
 	internal class TreeColumn

@@ -13,67 +13,67 @@ sealed class ExtendedHeaderRecord : BiffRecordBase
 
 	public ushort ReadIdentifier()
 	{
-		ushort val = dqs (0);
+		ushort val = ReadUInt16 (0);
 		return val;
 	}
 	public ExternSheetRef ReadSheetReference()
 	{
-		ExternSheetRef val = (ExternSheetRef)dqs (2);
+		ExternSheetRef val = (ExternSheetRef)ReadUInt16 (2);
 		return val;
 	}
 	public ushort ReadOptionalFlags()
 	{
 		ushort val120;
-		bool flag52 = dqq() >= 6;
+		bool flag52 = ReadDataSize() >= 6;
 		if (!flag52)
 		{
 			val120 = 0;
 		}
 		else
 		{
-			val120 = dqs (4);
+			val120 = ReadUInt16 (4);
 		};
 		return val120;
 	}
 	public ushort ReadOptionalMask()
 	{
 		ushort val120;
-		bool flag52 = dqq() >= 8;
+		bool flag52 = ReadDataSize() >= 8;
 		if (!flag52)
 		{
 			val120 = 0;
 		}
 		else
 		{
-			val120 = dqs (6);
+			val120 = ReadUInt16 (6);
 		};
 		return val120;
 	}
 	public uint ReadOptionalCount()
 	{
 		uint val120;
-		bool flag52 = dqq() >= 12;
+		bool flag52 = ReadDataSize() >= 12;
 		if (!flag52)
 		{
 			val120 = 0;
 		}
 		else
 		{
-			val120 = dqt (8);
+			val120 = ReadUInt32 (8);
 		};
 		return val120;
 	}
 	public uint ReadOptionalOffset()
 	{
 		uint val120;
-		bool flag52 = dqq() >= 16;
+		bool flag52 = ReadDataSize() >= 16;
 		if (!flag52)
 		{
 			val120 = 0u;
 		}
 		else
 		{
-			val120 = dqt (12);
+			val120 = ReadUInt32 (12);
 		};
 		return val120;
 	}

@@ -18,7 +18,7 @@ sealed class RkNumberRecord : CellRecordBase
 	/// </summary>
 	public double ReadRkValue()
 	{
-		double val = DecodeRkValue (dqt(6));
+		double val = DecodeRkValue (ReadUInt32(6));
 		return val;
 	}
 	/// <summary>
@@ -38,7 +38,7 @@ sealed class RkNumberRecord : CellRecordBase
 		}
 		else
 		{
-			val = NumberHelper.tg((long)(rk & 0xfffffffc) << 32);
+			val = NumberHelper.Int64BitsToDouble((long)(rk & 0xfffffffc) << 32);
 		}
 		flag52 = !((rk & 1) == 1);
 		if (!flag52)

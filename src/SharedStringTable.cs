@@ -8,19 +8,19 @@ sealed class SharedStringTable : BiffRecordBase
 
 	internal SharedStringTable(byte[] raw, uint pos, Mylibrary.Excel.ExcelBinaryReader owner) : base(raw, pos, owner)
 	{
-		size = dqq();
+		size = ReadDataSize();
 		strings = new List<string>();
 	}
 
 	public uint ReadTotalRefs()
 	{
-		uint val = dqt (0);
+		uint val = ReadUInt32 (0);
 		return val;
 	}
 
 	public uint ReadUniqueCount()
 	{
-		uint val = dqt (4);
+		uint val = ReadUInt32 (4);
 		return val;
 	}
 
@@ -45,7 +45,7 @@ sealed class SharedStringTable : BiffRecordBase
 	/// <param name="record">The record to add.</param>
 	public void AppendEntry(RecordWriter record)
 	{
-		offsets.Add ((uint)record.dqo());
-		size += (uint)record.ua();
+		offsets.Add ((uint)record.Offset());
+		size += (uint)record.Length();
 	}
 }

@@ -17,7 +17,7 @@ sealed class SheetIndexRecord : CellRecordBase
 	/// </summary>
 	public uint ReadSheetIndex()
 	{
-		uint val = dqs(6);
+		uint val = ReadUInt16(6);
 		return val;
 	}
 }

@@ -28,7 +28,7 @@ sealed class UnicodeStringRecord : CellRecordBase
 	/// </summary>
 	public ushort ReadCharacterCount()
 	{
-		ushort val = dqs (6);
+		ushort val = ReadUInt16 (6);
 		return val;
 	}
 	/// <summary>
@@ -41,11 +41,11 @@ sealed class UnicodeStringRecord : CellRecordBase
 		flag52 = !ExcelVersion.isV8 ();
 		if (!flag52)
 		{
-			raw = this.tz (9, this.ReadCharacterCount() * (NumberHelper.tg(encoding) ? 1 : 2));
+			raw = this.ReadBytes (9, this.ReadCharacterCount() * (NumberHelper.IsSingleByte(encoding) ? 1 : 2));
 		}
 		else
 		{
-			raw = this.tz (2, this.ReadCharacterCount() * (NumberHelper.tg(encoding) ? 1 : 2));
+			raw = this.ReadBytes (2, this.ReadCharacterCount() * (NumberHelper.IsSingleByte(encoding) ? 1 : 2));
 		}
 		string val170 = encoding.GetString (raw, 0, raw.Length);
 		return val170;

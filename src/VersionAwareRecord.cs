@@ -24,11 +24,11 @@ sealed class VersionAwareRecord : BiffRecordBase
 		uint val;
 		if (!isBiff8)
 		{
-			val = dqs (0);
+			val = ReadUInt16 (0);
 		}
 		else
 		{
-			val = dqt (0);
+			val = ReadUInt32 (0);
 		}
 		return val;
 	}
@@ -40,11 +40,11 @@ sealed class VersionAwareRecord : BiffRecordBase
 		uint val;
 		if (!isBiff8)
 		{
-			val = dqs (2);
+			val = ReadUInt16 (2);
 		}
 		else
 		{
-			val = dqt (4);
+			val = ReadUInt32 (4);
 		}
 		return val;
 	}
@@ -53,11 +53,11 @@ sealed class VersionAwareRecord : BiffRecordBase
 		ushort val;
 		if (!isBiff8)
 		{
-			val = dqs (4);
+			val = ReadUInt16 (4);
 		}
 		else
 		{
-			val = dqs (8);
+			val = ReadUInt16 (8);
 		}
 		return val;
 	}
@@ -67,11 +67,11 @@ sealed class VersionAwareRecord : BiffRecordBase
 		ushort val;
 		if (!isBiff8)
 		{
-			val = dqs (6);
+			val = ReadUInt16 (6);
 		}
 		else
 		{
-			val = (ushort)((dqs (9) >> 8) + 1);
+			val = (ushort)((ReadUInt16 (9) >> 8) + 1);
 		}
 		return val;
 	}

@@ -10,47 +10,47 @@ sealed partial class XfRecord : BiffRecordBase
 	}
 	public ushort ReadParentStyle()
 	{
-		ushort val = dqs (0);
+		ushort val = ReadUInt16 (0);
 		return val;
 	}
 	public ushort ReadFontId()
 	{
-		ushort val = dqs (2);
+		ushort val = ReadUInt16 (2);
 		return val;
 	}
 	public ushort ReadFormatId()
 	{
-		ushort val = dqs (4);
+		ushort val = ReadUInt16 (4);
 		return val;
 	}
 	public ushort ReadAlignment()
 	{
-		ushort val = dqs (6);
+		ushort val = ReadUInt16 (6);
 		return val;
 	}
 	public XfKind ReadXfKind()
 	{
-		XfKind val = (XfKind)dqs (8);
+		XfKind val = (XfKind)ReadUInt16 (8);
 		return val;
 	}
 	public ushort ReadIndentLevel()
 	{
-		ushort val = dqs (10);
+		ushort val = ReadUInt16 (10);
 		return val;
 	}
 	public ushort ReadBorderId()
 	{
-		ushort val = dqs (12);
+		ushort val = ReadUInt16 (12);
 		return val;
 	}
 	public ushort ReadFillId()
 	{
-		ushort val = dqs (14);
+		ushort val = ReadUInt16 (14);
 		return val;
 	}
 	public ushort ReadProtection()
 	{
-		ushort val = dqs (16);
+		ushort val = ReadUInt16 (16);
 		return val;
 	}
 }

@@ -46,13 +46,13 @@ namespace MyLibrary
         }
         /// <summary>
         /// Asks every decoration for its ranges in the given text, in insertion order, and gathers
-        /// the results in a fresh ck for each call.
+        /// the results in a fresh DecorationRanges for each call.
         /// </summary>
-        public ck Apply(string text)
+        public DecorationRanges Apply(string text)
         {
-            ck c = new ck();
+            DecorationRanges c = new DecorationRanges();
             foreach (Decoration d in decorations)
-                c.sv(d, d.Ranges(text));
+                c.Add(d, d.Ranges(text));
             return c;
         }
 

@@ -53,9 +53,9 @@ namespace MyLibrary.Decorations
     /// <summary>
     /// The ranges that each decoration found in a text, in the order the decorations apply.
     /// </summary>
-    internal sealed class ck : List<KeyValuePair<Decoration, List<Match>>>
+    internal sealed class DecorationRanges : List<KeyValuePair<Decoration, List<Match>>>
     {
-        public void sv(Decoration decoration, List<Match> ranges)
+        public void Add(Decoration decoration, List<Match> ranges)
         {
             Add(new KeyValuePair<Decoration, List<Match>>(decoration, ranges));
         }
