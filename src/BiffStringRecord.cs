@@ -15,12 +15,11 @@ sealed class BiffStringRecord : BiffRecordBase
 
 	public Encoding Encoding()
 	{
-		Encoding val = encoding;
-		return val;
+		return encoding;
 	}
-	public void Encoding (Encoding fe)
+	public void Encoding (Encoding value)
 	{
-		encoding = fe;
+		encoding = value;
 	}
 
 	string text = null;
@@ -48,8 +47,7 @@ sealed class BiffStringRecord : BiffRecordBase
 	public string ReadText()
 	{
 		int index;
-		bool flag52 = !(text == null);
-		if (!flag52)
+		if (text == null)
 		{
 			var type = ReadRecordType ();
 			switch (type) {
@@ -61,13 +59,11 @@ sealed class BiffStringRecord : BiffRecordBase
 					index = dataOffset + 5;
 					var flags = this.ReadByte (4);
 					encoding = ((flags & 1) == 1) ? System.Text.Encoding.Unicode : System.Text.Encoding.Default;
-					flag52 = !((flags & 4) == 4);
-					if (!flag52)
+					if ((flags & 4) == 4)
 					{
 						index += 4;
 					}
-					flag52 = !((flags & 8) == 8);
-					if (!flag52)
+					if ((flags & 8) == 8)
 					{
 						index += 2;
 					}
@@ -75,9 +71,8 @@ sealed class BiffStringRecord : BiffRecordBase
 					break;
 				}
 			}
-		};
-		string val120 = text;
-		return val120;
+		}
+		return text;
 	}
 
 	public ushort ReadShortLength()

@@ -89,21 +89,18 @@ sealed class BlockOffsetIndex
 	/// </summary>
 	public int RecordCount()
 	{
-		int val = sectorCount;
-		return val;
+		return sectorCount;
 	}
 	/// <summary>
 	/// Count of indices read from the sectors.
 	/// </summary>
 	public int OffsetCount()
 	{
-		int val = offsetCount;
-		return val;
+		return offsetCount;
 	}
 	public WorkbookStream GetSource()
 	{
-		WorkbookStream val = source;
-		return val;
+		return source;
 	}
 	/// <summary>
 	/// Get a sector position by index.
@@ -112,14 +109,12 @@ sealed class BlockOffsetIndex
 	/// <returns>Sector position.</returns>
 	public uint GetBlockOffset(uint i)
 	{
-		uint t,val160;
+		uint t;
 		if (offsets.Count <= i)
 			throw new ArgumentException("indexed beyond file length");
 		t = offsets[(int)i];
-		bool flag52 = !(t == 4294967293u || t == 4294967292u);
-		if (!flag52)
+		if (t == 4294967293u || t == 4294967292u)
 			throw new InvalidOperationException("This index is an abstract block(FREESECT, ENDOFCHAIN, DIFSECT or FATSECT)");
-		val160 = t;
-		return val160;
+		return t;
 	}
 }

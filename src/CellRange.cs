@@ -36,48 +36,44 @@ sealed class CellRange
 	/// </summary>
 	public int FirstRow()
 	{
-		int val = firstRow;
-		return val;
+		return firstRow;
 	}
-	public void FirstRow (int e)
+	public void FirstRow (int value)
 	{
-		firstRow = e;
+		firstRow = value;
 	}
 	/// <summary>
 	/// Get the position where the range ends(row).
 	/// </summary>
 	public int LastRow()
 	{
-		int val = lastRow;
-		return val;
+		return lastRow;
 	}
-	public void LastRow (int e)
+	public void LastRow (int value)
 	{
-		lastRow = e;
+		lastRow = value;
 	}
 	/// <summary>
 	/// Get the position where the range starts(column).
 	/// </summary>
 	public int FirstColumn()
 	{
-		int val = firstColumn;
-		return val;
+		return firstColumn;
 	}
-	public void FirstColumn (int e)
+	public void FirstColumn (int value)
 	{
-		firstColumn = e;
+		firstColumn = value;
 	}
 	/// <summary>
 	/// Get the position where the range ends(column).
 	/// </summary>
 	public int LastColumn()
 	{
-		int val = lastColumn;
-		return val;
+		return lastColumn;
 	}
-	public void LastColumn (int e)
+	public void LastColumn (int value)
 	{
-		lastColumn = e;
+		lastColumn = value;
 	}
 	/// <summary>
 	/// Parse range string like "A1" or "A1:C5" etc.
@@ -117,8 +113,7 @@ sealed class CellRange
 		int[] letters = new int [range.Length - 1];
 		while (index < range.Length)
 		{
-			bool flag52 = char.IsDigit(range [index]);
-			if (flag52)
+			if (char.IsDigit(range [index]))
 				break;
 			letters [index] = (int)range [index] - 64;
 			index = index + 1;

@@ -48,7 +48,7 @@ sealed class CharacterSetControl : Control
 	/// Add some more on SizeChanged event.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void AddMouseSelected(EventHandler<EventArgs> value)
+	public void AddSizeChanged(EventHandler<EventArgs> value)
 	{
 		sizeChanged += value;
 	}
@@ -57,7 +57,7 @@ sealed class CharacterSetControl : Control
 	/// Clear the specified additional method in SizeChanged event handler.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void RemoveMouseSelected(EventHandler<EventArgs> value)
+	public void RemoveSizeChanged(EventHandler<EventArgs> value)
 	{
 		sizeChanged -= value;
 	}
@@ -70,8 +70,7 @@ sealed class CharacterSetControl : Control
 	{
 		var loc = Location;
 		loc.Offset (Width / 2, Height / 2);
-		Point val = loc;
-		return val;
+		return loc;
 	}
 
 	/// <summary>
@@ -105,14 +104,12 @@ sealed class CharacterSetControl : Control
 			result.Append (Regex.Escape (chr.ToString ()));
 			result.Append (']');
 		}
-		string ret = result.ToString ();
-		return ret;
+		return result.ToString ();
 	}
 
 	public int SelectedIndex()
 	{
-		int val120 = selectedIndex;
-		return val120;
+		return selectedIndex;
 	}
 
 	public void SelectedIndex(int value)
@@ -122,8 +119,7 @@ sealed class CharacterSetControl : Control
 
 	public override string Text {
 		get {
-			string v = base.Text;
-			return v;
+			return base.Text;
 		}
 		set {
 			base.Text = value;
@@ -133,8 +129,7 @@ sealed class CharacterSetControl : Control
 
 	public override string ToString()
 	{
-		string val = Text;
-		return val;
+		return Text;
 	}
 
 	protected override void OnFontChanged(EventArgs e) {
@@ -144,8 +139,7 @@ sealed class CharacterSetControl : Control
 
 	protected override void OnMouseDown(MouseEventArgs e) {
 		base.OnMouseDown (e);
-		bool flag52 = mouseSelected == null;
-		if (!flag52)
+		if (mouseSelected != null)
 		{
 			CellClickEventArgs args = new CellClickEventArgs ();
 			args.Location (PointToScreen (e.Location));
@@ -157,42 +151,30 @@ sealed class CharacterSetControl : Control
 	protected override void OnPaint(PaintEventArgs e) {
 		base.OnPaint (e);
 		var color = this.BackColor;
-		bool flag52;
 		if (!this.parentBackColorSet)
 		{
-			flag52 = this.Enabled ? !IsHighlighted() : false;
-			if (!flag52)
+			if (!this.Enabled || IsHighlighted())
 			{
 				color = SystemColors.Control;
 			}
 		}
 		Color foreColor = ForeColor;
-		flag52 = Enabled;
-		if (!flag52)
+		if (!Enabled)
 		{
 			foreColor = SystemColors.GrayText;
 		}
 		else
 		{
-			flag52 = !IsHighlighted();
-			if (!flag52)
+			if (IsHighlighted())
 			{
-				flag52 = parentBackColorSet;
-				if (!flag52)
+				if (!parentBackColorSet)
 				{
 					foreColor = SystemColors.WindowText;
 				}
 			}
 		}
-		var vx_102 = new SolidBrush(color);
-		try {
-			e.Graphics.FillRectangle (vx_102, ClientRectangle);
-		} finally {
-			flag52 = vx_102 == null;
-			if (!flag52)
-			{
-				vx_102.Dispose ();
-			}
+		using (var brush = new SolidBrush(color)) {
+			e.Graphics.FillRectangle (brush, ClientRectangle);
 		}
 		TextRenderer.DrawText (e.Graphics, Text, Font, ClientRectangle, foreColor, textFlags);
 	}
@@ -205,8 +187,7 @@ sealed class CharacterSetControl : Control
 
 	protected override void OnSizeChanged(EventArgs e) {
 		base.OnSizeChanged (e);
-		bool flag52 = sizeChanged == null;
-		if (!flag52)
+		if (sizeChanged != null)
 		{
 			sizeChanged (this, EventArgs.Empty);
 		}
@@ -214,11 +195,10 @@ sealed class CharacterSetControl : Control
 
 	private Size GetPreferedSizeWithText()
 	{
-		Graphics vx_8 = Graphics.FromHwnd (base.Handle);
-		Size vx_9 = TextRenderer.MeasureText (vx_8, Text, Font, Size, textFlags);
-		vx_8.Dispose ();
-		Size val = vx_9;
-		return val;
+		Graphics graphics = Graphics.FromHwnd (base.Handle);
+		Size size = TextRenderer.MeasureText (graphics, Text, Font, Size, textFlags);
+		graphics.Dispose ();
+		return size;
 	}
 
 }

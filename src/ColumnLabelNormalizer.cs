@@ -13,14 +13,12 @@ static class ColumnLabelNormalizer
 		StringBuilder builder = new StringBuilder();
 		foreach (var c in input)
 		{
-			bool flag52 = !(char.IsDigit(c) || c >= 'A' && c <= 'Z' || c >= 'a' && c <= 'z');
-			if (!flag52)
+			if (char.IsDigit(c) || c >= 'A' && c <= 'Z' || c >= 'a' && c <= 'z')
 			{
 				builder.Append(char.ToUpper(c));
 			}
 		}
-		string val = builder.ToString();
-		return val;
+		return builder.ToString();
 	}
 
 }

@@ -9,17 +9,16 @@ sealed class ColumnResizeInteraction : TreeInteraction
 	private TreeColumn column;
 	private int startWidth;
 
-	public ColumnResizeInteraction(MyTreeViewAdv part, TreeColumn column, Point x1) : base(part)
+	public ColumnResizeInteraction(MyTreeViewAdv part, TreeColumn column, Point location) : base(part)
 	{
 		this.column = column;
-		startLocation = x1;
+		startLocation = location;
 		startWidth = column.Width;
 	}
 
 	public override void OnKeyDown(KeyEventArgs args) {
 		args.Handled = true;
-		bool flag52 = !(args.KeyCode == Keys.Escape);
-		if (!flag52)
+		if (args.KeyCode == Keys.Escape)
 		{
 			FinishResize();
 		}
@@ -40,8 +39,7 @@ sealed class ColumnResizeInteraction : TreeInteraction
 
 	public override bool HandleMouseMove(MouseEventArgs e) {
 		int num = startWidth;
-		var vx_16 = e.Location;
-		num += vx_16.X - startLocation.X;
+		num += e.Location.X - startLocation.X;
 		column.Width = Math.Max (10, num);
 		TreeView().UpdateView ();
 		return true;

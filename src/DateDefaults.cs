@@ -6,8 +6,6 @@ static class DateDefaults
 
 	public static DateTime GetDateOrNow()
 	{
-		DateTime val, val43 = DefaultDate ?? DateTime.Now;
-		val = val43;
-		return val;
+		return DefaultDate ?? DateTime.Now;
 	}
 }

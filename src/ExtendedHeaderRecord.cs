@@ -13,68 +13,62 @@ sealed class ExtendedHeaderRecord : BiffRecordBase
 
 	public ushort ReadIdentifier()
 	{
-		ushort val = ReadUInt16 (0);
-		return val;
+		return ReadUInt16 (0);
 	}
 	public ExternSheetRef ReadSheetReference()
 	{
-		ExternSheetRef val = (ExternSheetRef)ReadUInt16 (2);
-		return val;
+		return (ExternSheetRef)ReadUInt16 (2);
 	}
 	public ushort ReadOptionalFlags()
 	{
-		ushort val120;
-		bool flag52 = ReadDataSize() >= 6;
-		if (!flag52)
+		ushort val;
+		if (ReadDataSize() < 6)
 		{
-			val120 = 0;
+			val = 0;
 		}
 		else
 		{
-			val120 = ReadUInt16 (4);
-		};
-		return val120;
+			val = ReadUInt16 (4);
+		}
+		return val;
 	}
 	public ushort ReadOptionalMask()
 	{
-		ushort val120;
-		bool flag52 = ReadDataSize() >= 8;
-		if (!flag52)
+		ushort val;
+		if (ReadDataSize() < 8)
 		{
-			val120 = 0;
+			val = 0;
 		}
 		else
 		{
-			val120 = ReadUInt16 (6);
-		};
-		return val120;
+			val = ReadUInt16 (6);
+		}
+		return val;
 	}
 	public uint ReadOptionalCount()
 	{
-		uint val120;
-		bool flag52 = ReadDataSize() >= 12;
-		if (!flag52)
+		uint val;
+		if (ReadDataSize() < 12)
 		{
-			val120 = 0;
+			val = 0;
 		}
 		else
 		{
-			val120 = ReadUInt32 (8);
-		};
-		return val120;
+			val = ReadUInt32 (8);
+		}
+		return val;
 	}
 	public uint ReadOptionalOffset()
 	{
-		uint val120;
-		bool flag52 = ReadDataSize() >= 16;
-		if (!flag52)
+		uint val;
+		if (ReadDataSize() < 16)
 		{
-			val120 = 0u;
+			val = 0u;
 		}
 		else
 		{
-			val120 = ReadUInt32 (12);
-		};
-		return val120;
+			val = ReadUInt32 (12);
+		}
+		return val;
 	}
 }

@@ -12,20 +12,17 @@ sealed class NumericTextBox : TextControlBase
 
 	public int MaxDigits {
 		get {
-			int val = string.Format(CultureInfo.InvariantCulture, ResourceStrings.wg(-1029307917), int.MaxValue).Length - 1;
-			return val;
+			return string.Format(CultureInfo.InvariantCulture, ResourceStrings.wg(-1029307917), int.MaxValue).Length - 1;
 		}
 	}
 
 	public string ValidCharacters {
 		get {
-			string val = (ResourceStrings.wg(-1029307961));
-			return val;
+			return ResourceStrings.wg(-1029307961);
 		}
 	}
 
 	public Size MeasureDigitSize(Graphics dc, Font font, CharacterCasing preferedCase) {
-		bool flag52;
 		char c;
 		Size val = new Size (0, 0);
 		c = '0';
@@ -33,41 +30,30 @@ sealed class NumericTextBox : TextControlBase
 		{
 			Size size = TextRenderer.MeasureText (dc, new string (c, 10), font, new Size (0, 0), flags);
 			size.Width = (int)Math.Ceiling (size.Width / 10.0);
-			flag52 = size.Width <= val.Width;
-			if (!flag52)
+			if (size.Width > val.Width)
 			{
 				val.Width = size.Width;
 			}
-			flag52 = size.Height <= val.Height;
-			if (!flag52)
+			if (size.Height > val.Height)
 			{
 				val.Height = size.Height;
 			}
-			c += (char)1;
+			c++;
 		}
-		Size val120;
-		val120 = val;
-		return val120;
+		return val;
 	}
 
 	public bool IsDigitKey(KeyEventArgs keyEventArgs) {
-		bool val;
-		bool flag52 = keyEventArgs.KeyCode >= Keys.NumPad0 && keyEventArgs.KeyCode <= Keys.NumPad9;
-		if (!flag52)
-		{
-			flag52 = keyEventArgs.KeyCode >= Keys.D0 && keyEventArgs.KeyCode <= Keys.D9;
-		}
-		val = flag52;
-		return val;
+		return keyEventArgs.KeyCode >= Keys.NumPad0 && keyEventArgs.KeyCode <= Keys.NumPad9
+			|| keyEventArgs.KeyCode >= Keys.D0 && keyEventArgs.KeyCode <= Keys.D9;
 	}
 
 	public int ClampToDigits(int number) {
 		int num = 0;
 		number = Math.Min (number, MaxDigits);
-		var x_19 = new string ('9', number);
+		var nines = new string ('9', number);
 		int result;
-		bool flag52 = !int.TryParse(x_19, NumberStyles.Integer, CultureInfo.InvariantCulture, out num);
-		if (!flag52)
+		if (int.TryParse(nines, NumberStyles.Integer, CultureInfo.InvariantCulture, out num))
 		{
 			result = num;
 		}
@@ -79,31 +65,28 @@ sealed class NumericTextBox : TextControlBase
 	}
 
 	public int ParseValue(string text) {
-		int num,val120;
-		bool flag52 = text == null;
-		if (!flag52)
+		int num,result;
+		if (text != null)
 		{
 			num = 0;
-			flag52 = !int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out num);
-			if (!flag52)
+			if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out num))
 			{
-				val120 = num;
+				result = num;
 			}
 			else
 			{
-				val120 = 0;
+				result = 0;
 			}
 		}
 		else
 		{
-			val120 = 0;
-		};
-		return val120;
+			result = 0;
+		}
+		return result;
 	}
 
-	public string FormatValue(int a, CharacterCasing b) {
-		string value = a.ToString (CultureInfo.InvariantCulture);
-		return value;
+	public string FormatValue(int value, CharacterCasing casing) {
+		return value.ToString (CultureInfo.InvariantCulture);
 	}
 
 }

@@ -18,8 +18,7 @@ sealed class RkNumberRecord : CellRecordBase
 	/// </summary>
 	public double ReadRkValue()
 	{
-		double val = DecodeRkValue (ReadUInt32(6));
-		return val;
+		return DecodeRkValue (ReadUInt32(6));
 	}
 	/// <summary>
 	/// Convert the rk value to value.
@@ -28,9 +27,8 @@ sealed class RkNumberRecord : CellRecordBase
 	/// <returns>Actual value.</returns>
 	public static double DecodeRkValue(uint rk)
 	{
-		double val,val120;
-		bool flag52 = !((rk & 2) == 2);
-		if (!flag52)
+		double val;
+		if ((rk & 2) == 2)
 		{
 			uint value1 = (rk >> 2);
 			int value2 = ((rk & 0x80000000) != 0) ? unchecked((int)0xC0000000) : 0;
@@ -40,13 +38,11 @@ sealed class RkNumberRecord : CellRecordBase
 		{
 			val = NumberHelper.Int64BitsToDouble((long)(rk & 0xfffffffc) << 32);
 		}
-		flag52 = !((rk & 1) == 1);
-		if (!flag52)
+		if ((rk & 1) == 1)
 		{
 			val /= 100.0;
 		}
-		val120 = val;
-		return val120;
+		return val;
 	}
 
 }

@@ -14,29 +14,26 @@ sealed class SharedStringTable : BiffRecordBase
 
 	public uint ReadTotalRefs()
 	{
-		uint val = ReadUInt32 (0);
-		return val;
+		return ReadUInt32 (0);
 	}
 
 	public uint ReadUniqueCount()
 	{
-		uint val = ReadUInt32 (4);
-		return val;
+		return ReadUInt32 (4);
 	}
 
-	public string GetString(uint t)
+	public string GetString(uint index)
 	{
-		string val120;
-		bool flag52 = t < strings.Count;
-		if (!flag52)
+		string val;
+		if (index >= strings.Count)
 		{
-			val120 = string.Empty;
+			val = string.Empty;
 		}
 		else
 		{
-			val120 = strings [(int)t];
-		};
-		return val120;
+			val = strings [(int)index];
+		}
+		return val;
 	}
 
 	/// <summary>

@@ -17,7 +17,6 @@ sealed class SheetIndexRecord : CellRecordBase
 	/// </summary>
 	public uint ReadSheetIndex()
 	{
-		uint val = ReadUInt16(6);
-		return val;
+		return ReadUInt16(6);
 	}
 }

@@ -10,8 +10,7 @@ abstract class TreeInteraction
 	{treeView = part;}
 	public MyLibrary.MyTreeView.MyTreeViewAdv TreeView()
 	{
-		MyLibrary.MyTreeView.MyTreeViewAdv val = treeView;
-		return val;
+		return treeView;
 	}
 
 	public virtual bool HandleMouseMove(MouseEventArgs e)

@@ -15,12 +15,11 @@ sealed class UnicodeStringRecord : CellRecordBase
 
 	public Encoding Encoding()
 	{
-		Encoding val = encoding;
-		return val;
+		return encoding;
 	}
-	public void Encoding (Encoding fe)
+	public void Encoding (Encoding value)
 	{
-		encoding = fe;
+		encoding = value;
 	}
 
 	/// <summary>
@@ -28,8 +27,7 @@ sealed class UnicodeStringRecord : CellRecordBase
 	/// </summary>
 	public ushort ReadCharacterCount()
 	{
-		ushort val = ReadUInt16 (6);
-		return val;
+		return ReadUInt16 (6);
 	}
 	/// <summary>
 	/// Get the string.
@@ -37,9 +35,7 @@ sealed class UnicodeStringRecord : CellRecordBase
 	public string ReadText()
 	{
 		byte[] raw;
-		bool flag52;
-		flag52 = !ExcelVersion.isV8 ();
-		if (!flag52)
+		if (ExcelVersion.isV8 ())
 		{
 			raw = this.ReadBytes (9, this.ReadCharacterCount() * (NumberHelper.IsSingleByte(encoding) ? 1 : 2));
 		}
@@ -47,7 +43,6 @@ sealed class UnicodeStringRecord : CellRecordBase
 		{
 			raw = this.ReadBytes (2, this.ReadCharacterCount() * (NumberHelper.IsSingleByte(encoding) ? 1 : 2));
 		}
-		string val170 = encoding.GetString (raw, 0, raw.Length);
-		return val170;
+		return encoding.GetString (raw, 0, raw.Length);
 	}
 }

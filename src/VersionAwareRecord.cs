@@ -9,12 +9,11 @@ sealed class VersionAwareRecord : BiffRecordBase
 	}
 	public bool IsBiff8()
 	{
-		bool val = isBiff8;
-		return val;
+		return isBiff8;
 	}
-	public void IsBiff8 (bool relative)
+	public void IsBiff8 (bool value)
 	{
-		isBiff8 = relative;
+		isBiff8 = value;
 	}
 	/// <summary>
 	/// Get the row index.

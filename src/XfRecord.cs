@@ -10,47 +10,38 @@ sealed partial class XfRecord : BiffRecordBase
 	}
 	public ushort ReadParentStyle()
 	{
-		ushort val = ReadUInt16 (0);
-		return val;
+		return ReadUInt16 (0);
 	}
 	public ushort ReadFontId()
 	{
-		ushort val = ReadUInt16 (2);
-		return val;
+		return ReadUInt16 (2);
 	}
 	public ushort ReadFormatId()
 	{
-		ushort val = ReadUInt16 (4);
-		return val;
+		return ReadUInt16 (4);
 	}
 	public ushort ReadAlignment()
 	{
-		ushort val = ReadUInt16 (6);
-		return val;
+		return ReadUInt16 (6);
 	}
 	public XfKind ReadXfKind()
 	{
-		XfKind val = (XfKind)ReadUInt16 (8);
-		return val;
+		return (XfKind)ReadUInt16 (8);
 	}
 	public ushort ReadIndentLevel()
 	{
-		ushort val = ReadUInt16 (10);
-		return val;
+		return ReadUInt16 (10);
 	}
 	public ushort ReadBorderId()
 	{
-		ushort val = ReadUInt16 (12);
-		return val;
+		return ReadUInt16 (12);
 	}
 	public ushort ReadFillId()
 	{
-		ushort val = ReadUInt16 (14);
-		return val;
+		return ReadUInt16 (14);
 	}
 	public ushort ReadProtection()
 	{
-		ushort val = ReadUInt16 (16);
-		return val;
+		return ReadUInt16 (16);
 	}
 }

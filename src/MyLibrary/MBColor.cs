@@ -58,8 +58,7 @@ namespace MyLibrary
         {
             get
             {
-                int acl_result = alpha;
-                return acl_result;
+                return alpha;
             }
             set
             {
@@ -70,8 +69,7 @@ namespace MyLibrary
         {
             get
             {
-                int acl_result = red;
-                return acl_result;
+                return red;
             }
             set
             {
@@ -83,8 +81,7 @@ namespace MyLibrary
         {
             get
             {
-                int acl_result = green;
-                return acl_result;
+                return green;
             }
             set
             {
@@ -95,8 +92,7 @@ namespace MyLibrary
         {
             get
             {
-                int acl_result = blue;
-                return acl_result;
+                return blue;
             }
             set
             {
@@ -174,8 +170,7 @@ namespace MyLibrary
         {
             get
             {
-                int acl_result = hue;
-                return acl_result;
+                return hue;
             }
             set
             {
@@ -188,8 +183,7 @@ namespace MyLibrary
         {
             get
             {
-                int acl_result = saturation;
-                return acl_result;
+                return saturation;
             }
             set
             {
@@ -201,8 +195,7 @@ namespace MyLibrary
         {
             get
             {
-                int acl_result = brightness;
-                return acl_result;
+                return brightness;
             }
             set
             {
