@@ -412,8 +412,7 @@ namespace MyLibrary
 				myCommand.ExecuteNonQuery();
 				// The command is returned after it has run, so callers can reuse it or read its
 				// parameters.
-				DbCommand cmd = myCommand;
-				return cmd;
+				return myCommand;
 			}
 			catch (Exception ex)
 			{

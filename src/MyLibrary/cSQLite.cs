@@ -605,8 +605,7 @@ namespace MyLibrary
                     // The clone outlives the using block, which disposes cmd. SQLInsert(ref cmd,
                     // ...) can run it again because that method only assigns values to "@"+champ
                     // parameters and executes.
-                    System.Data.Common.DbCommand dbc = (System.Data.Common.DbCommand)cmd.Clone();
-                    return dbc;
+                    return (System.Data.Common.DbCommand)cmd.Clone();
                 }
 
             }

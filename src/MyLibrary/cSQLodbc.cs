@@ -660,9 +660,7 @@ namespace MyLibrary
 
         public override Boolean SQLUpdate(String TableName, List<champs> champsList)
         {
-            bool b = this.SQLUpdate(TableName, champsList, string.Empty);
-
-            return b;
+            return this.SQLUpdate(TableName, champsList, string.Empty);
         }
 
         public override Boolean SQLUpdate(DataSet ds)
@@ -724,9 +722,7 @@ namespace MyLibrary
 
         public override Boolean SQLDelete(String tableName)
         {
-            bool b = this.SQLDelete(tableName, string.Empty);
-
-            return b;
+            return this.SQLDelete(tableName, string.Empty);
         }
 
         public override Object SQLRead(string sql)

@@ -570,8 +570,7 @@ namespace MyLibrary
         public override bool SQLUpdate(string TableName,
             List<champs> champsList)
         {
-            bool r = this.SQLUpdate(TableName, champsList, "");
-            return r;
+            return this.SQLUpdate(TableName, champsList, "");
         }
         public override bool SQLUpdate(DataSet ds)
         {
@@ -632,8 +631,7 @@ namespace MyLibrary
         }
         public override bool SQLDelete(string tableName)
         {
-            bool r = this.SQLDelete(tableName, "");
-            return r;
+            return this.SQLDelete(tableName, "");
         }
         #endregion
 
@@ -726,8 +724,7 @@ namespace MyLibrary
         #region SQLErreur
         public override string SQLErreur()
         {
-            string r = this.sErreurLastFunc;
-            return r;
+            return this.sErreurLastFunc;
         }
         #endregion
     }

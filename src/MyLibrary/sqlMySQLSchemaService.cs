@@ -132,8 +132,7 @@ namespace MyLibrary
         /// </summary>
         protected override string GetDataTypeNameForColumn(DbModelTable dbTable, DataTable schemaTableKeyInfo, DataRow columnRow)
         {
-            string result = SafeGetString(columnRow, "DataTypeName");
-            return result;
+            return SafeGetString(columnRow, "DataTypeName");
         }
 
         private void SetCreateFormat(DbModelType type)

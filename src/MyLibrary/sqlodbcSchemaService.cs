@@ -94,8 +94,7 @@ namespace MyLibrary
 
         protected override string GetDataTypeNameForColumn(DbModelTable dbTable, DataTable schemaTableKeyInfo, DataRow columnRow)
         {
-            string result = SafeGetString(columnRow, "DataTypeName");
-            return result;
+            return SafeGetString(columnRow, "DataTypeName");
         }
 
         private void SetTables_OLDVERSION(DbConnection conn, DbModelInstance db)
